@@ -1,8 +1,5 @@
-using DPIConfigurator.Configuration;
-using DPIConfigurator.Generic_and_ExtendedRichTextBox_Classes;
-using DPIConfigurator.IP_Configurator;
-using DPIConfigurator.Line_Configurator;
-using DPIConfigurator.Serial_Configurator;
+using static DPIConfigurator.Configuration;
+using DPIConfigurator.IP;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -70,40 +67,40 @@ namespace DPIConfigurator
             switch (MonthListBox.SelectedIndex)
             {
                 case (int)SelectedMonth.JANUARY:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mJanuary = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mJanuary = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.FEBRUARY:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mFebruary = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mFebruary = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.MARCH:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mMarch = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mMarch = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.APRIL:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mApril = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mApril = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.MAY:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mMay = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mMay = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.JUNE:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mJune = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mJune = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.JULY:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mJuly = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mJuly = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.AUGUST:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mAugust = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mAugust = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.SEPTEMBER:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mSeptember = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mSeptember = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.OCTOBER:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mOctober = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mOctober = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.NOVEMBER:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mNovember = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mNovember = lMonthlyBrightness;
                     break;
                 case (int)SelectedMonth.DECEMBER:
-                    Configuration.Configuration.mBasicConfig.mBrightnessSettings.mDecember = lMonthlyBrightness;
+                    Configuration.mBasicConfig.mBrightnessSettings.mDecember = lMonthlyBrightness;
                     break;
             }
             RefreshNotifications(this, null);
@@ -114,30 +111,30 @@ namespace DPIConfigurator
         /// </summary>
         private void UpdateBasicConfiguration(object sender, EventArgs e)
         {
-            Configuration.Configuration.mBasicConfig.mBlinkTime = (byte)BlinkTimeNumeric.Value;
-            Configuration.Configuration.mBasicConfig.mNumberOfBlinks = (byte)NumberOfBlinksNumeric.Value;
-            Configuration.Configuration.mBasicConfig.mTemperatureDuration = (byte)TemperatureDurationNumeric.Value;
-            Configuration.Configuration.mBasicConfig.mTimeScreenDuration = (byte)TimeDurationNumeric.Value;
-            Configuration.Configuration.mBasicConfig.mDateScreenDuration = (byte)DateDurationNumeric.Value;
-            Configuration.Configuration.mBasicConfig.mErrorScreenDuration = (byte)ErrorDurationNumeric.Value;
-            Configuration.Configuration.mBasicConfig.SetGps(GPSSyncCheckBox.Checked);
+            Configuration.mBasicConfig.mBlinkTime = (byte)BlinkTimeNumeric.Value;
+            Configuration.mBasicConfig.mNumberOfBlinks = (byte)NumberOfBlinksNumeric.Value;
+            Configuration.mBasicConfig.mTemperatureDuration = (byte)TemperatureDurationNumeric.Value;
+            Configuration.mBasicConfig.mTimeScreenDuration = (byte)TimeDurationNumeric.Value;
+            Configuration.mBasicConfig.mDateScreenDuration = (byte)DateDurationNumeric.Value;
+            Configuration.mBasicConfig.mErrorScreenDuration = (byte)ErrorDurationNumeric.Value;
+            Configuration.mBasicConfig.SetGps(GPSSyncCheckBox.Checked);
             // Invoke runs the time zone read on the UI thread, since this handler can also be
             // called from other threads.
             this.Invoke(new Action(() =>
             {
                 int lTimeAreaIter = 0;
                 lTimeAreaIter = TimeAreaComboBox.SelectedIndex;
-                Configuration.Configuration.mBasicConfig.SetTimeZone((byte)lTimeAreaIter);
+                Configuration.mBasicConfig.SetTimeZone((byte)lTimeAreaIter);
 
             }));
-            Configuration.Configuration.mBasicConfig.SetWorkWithPhoto(WorkOnPhotoCheckBox.Checked);
+            Configuration.mBasicConfig.SetWorkWithPhoto(WorkOnPhotoCheckBox.Checked);
             // Photo mode turns off the manual monthly brightness controls.
             EnableDisableMonthForm(!WorkOnPhotoCheckBox.Checked);
-            Configuration.Configuration.mBasicConfig.SetWorkOnBatteryDisplayMode((byte)WorkOnBatteryDispModeCB.SelectedIndex);            
-            Configuration.Configuration.mBasicConfig.mAlarmFontID = (byte)AlarmFontComboBox.SelectedIndex;
-            Configuration.Configuration.mBasicConfig.mInfoFontID = (byte)DateTimeAndTempFontComboBox.SelectedIndex;
-            Configuration.Configuration.mBasicConfig.mBuzzerSoundType= (byte)BuzzerSoundTypeComboBox.SelectedIndex;
-            Configuration.Configuration.mBasicConfig.mDeviceAddr = (byte)DeviceAddrNumeric.Value;
+            Configuration.mBasicConfig.SetWorkOnBatteryDisplayMode((byte)WorkOnBatteryDispModeCB.SelectedIndex);            
+            Configuration.mBasicConfig.mAlarmFontID = (byte)AlarmFontComboBox.SelectedIndex;
+            Configuration.mBasicConfig.mInfoFontID = (byte)DateTimeAndTempFontComboBox.SelectedIndex;
+            Configuration.mBasicConfig.mBuzzerSoundType= (byte)BuzzerSoundTypeComboBox.SelectedIndex;
+            Configuration.mBasicConfig.mDeviceAddr = (byte)DeviceAddrNumeric.Value;
 
             // Network fields are saved together with the basic settings every time.
             UpdateIPConfiguration();
@@ -150,18 +147,18 @@ namespace DPIConfigurator
         /// </summary>
         private void UpdateIPConfiguration()
         {
-            Configuration.Configuration.mBasicConfig.SetIpEnabled(IPEnabledCheckBox.Checked);
-            Configuration.Configuration.mBasicConfig.mMyIpAddress = GetIPAddressFromString(MyIPAddressTextBox.Text);
-            Configuration.Configuration.mBasicConfig.mGatewayIP = GetIPAddressFromString(GatewayIPTextBox.Text);
-            Configuration.Configuration.mBasicConfig.mSubnetMask = GetIPAddressFromString(SubnetMaskTextBox.Text);
-            Configuration.Configuration.mBasicConfig.mListenPort = (ushort)ListenPortNumeric.Value;
-            Configuration.Configuration.mBasicConfig.SetReceiveFromAnyAddress(ReceiveAllRadioButton.Checked);
-            Configuration.Configuration.mBasicConfig.mFirstListenAddress = GetIPAddressFromString(FirstIPAddressTextBox.Text);
-            Configuration.Configuration.mBasicConfig.mSecondListenAddress = GetIPAddressFromString(SecondIPAddressTextBox.Text);
-            Configuration.Configuration.mBasicConfig.mThirdListenAddress = GetIPAddressFromString(ThirdIPAddressTextBox.Text);
-            Configuration.Configuration.mBasicConfig.mFourthListenAddress = GetIPAddressFromString(FourthIPAddressTextBox.Text);
-            Configuration.Configuration.mBasicConfig.mFifthListenAddress = GetIPAddressFromString(FifthIPAddressTextBox.Text);
-            Configuration.Configuration.mBasicConfig.mMACAddress = GetMACAddressFromString(MACAddressTextBox.Text);
+            Configuration.mBasicConfig.SetIpEnabled(IPEnabledCheckBox.Checked);
+            Configuration.mBasicConfig.mMyIpAddress = GetIPAddressFromString(MyIPAddressTextBox.Text);
+            Configuration.mBasicConfig.mGatewayIP = GetIPAddressFromString(GatewayIPTextBox.Text);
+            Configuration.mBasicConfig.mSubnetMask = GetIPAddressFromString(SubnetMaskTextBox.Text);
+            Configuration.mBasicConfig.mListenPort = (ushort)ListenPortNumeric.Value;
+            Configuration.mBasicConfig.SetReceiveFromAnyAddress(ReceiveAllRadioButton.Checked);
+            Configuration.mBasicConfig.mFirstListenAddress = GetIPAddressFromString(FirstIPAddressTextBox.Text);
+            Configuration.mBasicConfig.mSecondListenAddress = GetIPAddressFromString(SecondIPAddressTextBox.Text);
+            Configuration.mBasicConfig.mThirdListenAddress = GetIPAddressFromString(ThirdIPAddressTextBox.Text);
+            Configuration.mBasicConfig.mFourthListenAddress = GetIPAddressFromString(FourthIPAddressTextBox.Text);
+            Configuration.mBasicConfig.mFifthListenAddress = GetIPAddressFromString(FifthIPAddressTextBox.Text);
+            Configuration.mBasicConfig.mMACAddress = GetMACAddressFromString(MACAddressTextBox.Text);
         }
 
         /// <summary>
@@ -261,7 +258,7 @@ namespace DPIConfigurator
             int i = 0;
             foreach (Structures.Text txt in lText)
             {
-                Configuration.Configuration.mAdvancedConfig.mDisplayTexts[i] = txt;
+                Configuration.mAdvancedConfig.mDisplayTexts[i] = txt;
                 ++i;
             }
         }
@@ -275,7 +272,7 @@ namespace DPIConfigurator
             byte lCountActiveTexts = 0;
             // A slot counts as active if any byte of its text is non-zero; all-zero slots are
             // skipped and do not reach the form.
-            foreach (var txt in Configuration.Configuration.mAdvancedConfig.mDisplayTexts)
+            foreach (var txt in Configuration.mAdvancedConfig.mDisplayTexts)
             {
                 if (txt.mText.Count(i => i != 0) != 0)
                 {
@@ -286,7 +283,7 @@ namespace DPIConfigurator
             // the second fills them. A byte counter limits this to 255 active texts.
             Structures.Text[] lActiveTexts = new Structures.Text[lCountActiveTexts];
             byte lTextsCount = 0;
-            foreach (var txt in Configuration.Configuration.mAdvancedConfig.mDisplayTexts)
+            foreach (var txt in Configuration.mAdvancedConfig.mDisplayTexts)
             {
                 if (txt.mText.Count(i => i != 0) != 0)
                 {
@@ -526,13 +523,13 @@ namespace DPIConfigurator
             string lPath = SaveFileDialog.FileName;
             // Each part is copied into mConfig before serialising, so the file holds the current
             // form state, including time and texts.
-            Configuration.Configuration.mConfig.mBasicConfig = Configuration.Configuration.mBasicConfig;
+            Configuration.mConfig.mBasicConfig = Configuration.mBasicConfig;
             // Time is stored in UTC, matching what UpdateDpiDateTime expects when reading it back.
-            PrepareDateTimeStruct(out Configuration.Configuration.mDateTime);
-            Configuration.Configuration.mConfig.mDateTimeConfig = Configuration.Configuration.mDateTime;
+            PrepareDateTimeStruct(out Configuration.mDateTime);
+            Configuration.mConfig.mDateTimeConfig = Configuration.mDateTime;
             SetAdvancedConfiguration();
-            Configuration.Configuration.mConfig.mAdvancedConfig = Configuration.Configuration.mAdvancedConfig;
-            byte[] lByteWrite= Structures.GetBytes(Configuration.Configuration.mConfig);
+            Configuration.mConfig.mAdvancedConfig = Configuration.mAdvancedConfig;
+            byte[] lByteWrite= Structures.GetBytes(Configuration.mConfig);
             FileManager.SaveFile(lPath, lByteWrite);
         }
 
@@ -550,12 +547,12 @@ namespace DPIConfigurator
             {
                 // The file bytes are mapped straight onto the Config struct. The working copies
                 // are then refreshed from it before the form is redrawn.
-                Configuration.Configuration.mConfig = (Structures.Config)Structures.GetStruct<Structures.Config>(lData);
-                Configuration.Configuration.mBasicConfig = Configuration.Configuration.mConfig.mBasicConfig;
-                Configuration.Configuration.mDateTime = Configuration.Configuration.mConfig.mDateTimeConfig;
-                Configuration.Configuration.mAdvancedConfig = Configuration.Configuration.mConfig.mAdvancedConfig;
+                Configuration.mConfig = (Structures.Config)Structures.GetStruct<Structures.Config>(lData);
+                Configuration.mBasicConfig = Configuration.mConfig.mBasicConfig;
+                Configuration.mDateTime = Configuration.mConfig.mDateTimeConfig;
+                Configuration.mAdvancedConfig = Configuration.mConfig.mAdvancedConfig;
                 FormRefreshBasicConfiguration();
-                UpdateDpiDateTime(Configuration.Configuration.mDateTime);
+                UpdateDpiDateTime(Configuration.mDateTime);
                 GetAdvancedConfiguration();
             }
             else if (OpenFileDialog.DefaultExt == DEFAULT_FIRMWARE_EXT)
@@ -569,11 +566,11 @@ namespace DPIConfigurator
                     {
                         // The pauses give the device time to enter upgrade mode and answer the
                         // reset request before the acknowledge flag is checked.
-                        mConfigurator.AddToQueue((int)SerialConfigurator.COMMANDS.SET_TO_UPGRADE_MODE);
+                        mConfigurator.AddToQueue((int)Configuration.CMD.PING);
                         Thread.Sleep(750);
-                        mConfigurator.AddToQueue((int)SerialConfigurator.COMMANDS.RESET_INIT_REQ);
+                        mConfigurator.AddToQueue((int)Configuration.CMD.RESET_CMD);
                         Thread.Sleep(750);
-                        if (mConfigurator.mSerialInitializationResult == (int)SerialConfigurator.ERRORS.ERROR_NONE)
+                        if (mConfigurator.mSerialInitializationResult == 0)
                         {
                             // With no reset acknowledge, the user is asked to restart the device
                             // by hand, and the upgrade goes on once OK is pressed.
@@ -592,7 +589,7 @@ namespace DPIConfigurator
                     // This uses mConfigurator even when the block above was skipped because it was
                     // null.
                     mFirmwareMgr = new FirmwareManager(this,lPath, mConfigurator.GetSerial(), (string)ComPortNumberComboBox.ComboBox.SelectedItem, out lError, mConfigurator.mReceivedFirmwareVer);
-                    if(lError == (int)FirmwareManager.ERRORS.ERROR_NONE)
+                    if(lError == 0)
                     {
                         mFirmwareMgr.StartUpgrade();
                     } else
@@ -678,15 +675,15 @@ namespace DPIConfigurator
 
         public void PassScreenToDPI(Structures.DisplayBuffer pDisplayBuffer)
         {
-            Configuration.Configuration.mDisplayBuffer = pDisplayBuffer;
+            Configuration.mDisplayBuffer = pDisplayBuffer;
             // The serial link is used when present; otherwise the network link is used. The buffer
             // is stored first so the queued command can read it.
             if(mConfigurator != null)
             {
-                mConfigurator.AddToQueue((int)SerialConfigurator.COMMANDS.SET_DISPLAY_BUFFER);
+                mConfigurator.AddToQueue((int)Configuration.CMD.WRITE_DISPLAY_BUFFER);
             } else if(mIPConfigurator != null)
             {
-                mIPConfigurator.AddToQueue((int)IP_Configurator.IPConfigurator.COMMANDS.SET_DISPLAY_BUFFER);
+                mIPConfigurator.AddToQueue((int)Configuration.CMD.WRITE_DISPLAY_BUFFER);
             }
         }
 
@@ -798,35 +795,35 @@ namespace DPIConfigurator
             // network.
             if (mConfigurator != null && ProgrammingMode.SelectedIndex == 0)
             {
-                mConfigurator.AddToQueue((int)SerialConfigurator.COMMANDS.SET_DATE);
+                mConfigurator.AddToQueue((int)Configuration.CMD.SET_DATETIME);
             }
             if (mLineConfigurator != null && ProgrammingMode.SelectedIndex == 1)
             {
                 // Line bus devices are addressed from 1, so the list index is offset by one. The
                 // device is put in set mode, given the date, and returned to normal operation in
                 // that order.
-                mLineConfigurator.AddToQueue(new byte[] { (byte)LineConfigurator.COMMANDS.SET_MODE, (byte)(DestDeviceAddrComboBox.SelectedIndex + 1) });
-                mLineConfigurator.AddToQueue(new byte[] { (byte)LineConfigurator.COMMANDS.RT_SET_DATE, (byte)(DestDeviceAddrComboBox.SelectedIndex + 1) });
-                mLineConfigurator.AddToQueue(new byte[] { (byte)LineConfigurator.COMMANDS.RESUME_NORMAL, (byte)(DestDeviceAddrComboBox.SelectedIndex + 1) });
+                mLineConfigurator.AddToQueue(new byte[] { LineCommands.CMD_ENTER_PROG, (byte)(DestDeviceAddrComboBox.SelectedIndex + 1) });
+                mLineConfigurator.AddToQueue(new byte[] { LineCommands.CMD_SYNC_DATETIME, (byte)(DestDeviceAddrComboBox.SelectedIndex + 1) });
+                mLineConfigurator.AddToQueue(new byte[] { LineCommands.CMD_LEAVE_PROG, (byte)(DestDeviceAddrComboBox.SelectedIndex + 1) });
             }
             if (mIPConfigurator != null && ProgrammingMode.SelectedIndex == 2)
             {
                 // The destination address and port are reloaded from the toolbar first, and
                 // nothing is queued if that fails.
                 if (mIPConfigurator.ReloadAddress(DestIPAddressTextBox.Text, ComPortNumberComboBox.Text)
-                    != (int)IPConfigurator.ERRORS.ERROR_NONE) return;
-                mIPConfigurator.AddToQueue((int)IP_Configurator.IPConfigurator.COMMANDS.SET_DATE);
+                    != 0) return;
+                mIPConfigurator.AddToQueue((int)Configuration.CMD.SET_DATETIME);
             }
         }
 
         private void DateTimeReadButton_Click(object sender, EventArgs e)
         {
-            if (mConfigurator != null) mConfigurator.AddToQueue((int)SerialConfigurator.COMMANDS.READ_DATE);
+            if (mConfigurator != null) mConfigurator.AddToQueue((int)Configuration.CMD.GET_DATETIME);
             if (mIPConfigurator != null)
             {
                 if (mIPConfigurator.ReloadAddress(DestIPAddressTextBox.Text, ComPortNumberComboBox.Text)
-                    != (int)IPConfigurator.ERRORS.ERROR_NONE) return;
-                mIPConfigurator.AddToQueue((int)IP_Configurator.IPConfigurator.COMMANDS.GET_DATE);
+                    != 0) return;
+                mIPConfigurator.AddToQueue((int)Configuration.CMD.GET_DATETIME);
             }
         }
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using System.IO.Ports;
-using Ini;
 using System.Net;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;

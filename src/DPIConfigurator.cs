@@ -249,7 +249,7 @@ namespace DPIConfigurator
 			// other paths are skipped.
 			if (mConfigurator != null)
 			{
-				mConfigurator.AddToQueue((int)Configurator.Commands.CMD_RESTART);
+				mConfigurator.AddToQueue((int)Configuration.CMD.RESET_CMD);
 				return;
 			}
 
@@ -274,7 +274,7 @@ namespace DPIConfigurator
                     return;
                 }
 
-                mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_RESTART);
+                mIPConfigurator.AddToQueue((int)Configuration.CMD.RESET_CMD);
             }
         }
 
@@ -400,9 +400,9 @@ namespace DPIConfigurator
             // commands if both exist.
             if (mConfigurator != null)
             {
-                mConfigurator.AddToQueue((int)Configurator.Commands.CMD_READ_CONFIG);
-                mConfigurator.AddToQueue((int)Configurator.Commands.CMD_ABOUT);
-                mConfigurator.AddToQueue((int)Configurator.Commands.CMD_READ_ADVANCED_CONFIG);
+                mConfigurator.AddToQueue((int)Configuration.CMD.GET_BASIC_CONF);
+                mConfigurator.AddToQueue((int)Configuration.CMD.PING);
+                mConfigurator.AddToQueue((int)Configuration.CMD.READ_TEXTS);
             }
 
             if (mIPConfigurator != null)
@@ -414,9 +414,9 @@ namespace DPIConfigurator
                     return;
                 }
 
-                mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_READ_CONFIG);
-                mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_ABOUT);
-                mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_READ_ADVANCED_CONFIG);
+                mIPConfigurator.AddToQueue((int)Configuration.CMD.GET_BASIC_CONF);
+                mIPConfigurator.AddToQueue((int)Configuration.CMD.PING);
+                mIPConfigurator.AddToQueue((int)Configuration.CMD.READ_TEXTS);
             }
         }
 
@@ -428,19 +428,19 @@ namespace DPIConfigurator
             
             if (mConfigurator != null)
             {
-                mConfigurator.AddToQueue((int)Configurator.Commands.CMD_WRITE_CONFIG);
-				mConfigurator.AddToQueue((int)Configurator.Commands.CMD_ABOUT);
+                mConfigurator.AddToQueue((int)Configuration.CMD.SET_BASIC_CONFIG);
+				mConfigurator.AddToQueue((int)Configuration.CMD.PING);
 
                 // Advanced config is always written. Test data is added only when at least one
                 // text is configured.
                 if (CheckNumberOfConfiguredTexts() > 0)
                 {
-	                mConfigurator.AddToQueue((int)Configurator.Commands.CMD_WRITE_ADVANCED_CONFIG);
-                    mConfigurator.AddToQueue((int)Configurator.Commands.CMD_WRITE_TEST_DATA);
+	                mConfigurator.AddToQueue((int)Configuration.CMD.ERASE_TEXTS);
+                    mConfigurator.AddToQueue((int)Configuration.CMD.SET_TEXT_MSG);
                 }
                 else
                 {
-					mConfigurator.AddToQueue((int)Configurator.Commands.CMD_WRITE_ADVANCED_CONFIG);
+					mConfigurator.AddToQueue((int)Configuration.CMD.ERASE_TEXTS);
                 }
                 return;
             }
@@ -461,17 +461,17 @@ namespace DPIConfigurator
                     return;
                 }
 
-                mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_WRITE_CONFIG);
-				mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_ABOUT);
+                mIPConfigurator.AddToQueue((int)Configuration.CMD.SET_BASIC_CONFIG);
+				mIPConfigurator.AddToQueue((int)Configuration.CMD.PING);
 
                 if (CheckNumberOfConfiguredTexts() > 0)
                 {
-                    mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_WRITE_ADVANCED_CONFIG);
-                    mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_WRITE_TEST_DATA);
+                    mIPConfigurator.AddToQueue((int)Configuration.CMD.ERASE_TEXTS);
+                    mIPConfigurator.AddToQueue((int)Configuration.CMD.SET_TEXT_MSG);
                 }
                 else
                 {
-                    mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_WRITE_ADVANCED_CONFIG);
+                    mIPConfigurator.AddToQueue((int)Configuration.CMD.ERASE_TEXTS);
                 }
             }
         }
@@ -506,12 +506,12 @@ namespace DPIConfigurator
                 // device.
                 if (mServiceModeState == 0)
                 {
-                    mConfigurator.AddToQueue((int)Configurator.Commands.CMD_SERVICE_MODE_ENTER);
+                    mConfigurator.AddToQueue((int)Configuration.CMD.SET_IN_SERVICE_MODE);
                     mServiceModeState = 1;
                 }
                 else if (mServiceModeState == 1)
                 {
-                    mConfigurator.AddToQueue((int)Configurator.Commands.CMD_SERVICE_MODE_LEAVE);
+                    mConfigurator.AddToQueue((int)Configuration.CMD.EXIT_FROM_SERVICE_MODE);
                     mServiceModeState = 0;
                 }
             }
@@ -553,12 +553,12 @@ namespace DPIConfigurator
 
                 if (mServiceModeState == 0)
                 {
-                    mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_SERVICE_MODE_ENTER);
+                    mIPConfigurator.AddToQueue((int)Configuration.CMD.SET_IN_SERVICE_MODE);
                     mServiceModeState = 1;
                 }
                 else if (mServiceModeState == 1)
                 {
-                    mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_SERVICE_MODE_LEAVE);
+                    mIPConfigurator.AddToQueue((int)Configuration.CMD.EXIT_FROM_SERVICE_MODE);
                     mServiceModeState = 0;
                 }
             }
@@ -568,7 +568,7 @@ namespace DPIConfigurator
         {
 			if (mConfigurator != null)
 			{
-                mConfigurator.AddToQueue((int)Configurator.Commands.CMD_ABOUT);
+                mConfigurator.AddToQueue((int)Configuration.CMD.PING);
 			}
 
             if (mIPConfigurator != null)
@@ -580,7 +580,7 @@ namespace DPIConfigurator
                     return;
                 }
 
-                mIPConfigurator.AddToQueue((int)IPConfigurator.Commands.CMD_ABOUT);
+                mIPConfigurator.AddToQueue((int)Configuration.CMD.PING);
             }
 
             int x, y;

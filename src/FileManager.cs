@@ -24,10 +24,9 @@ namespace DPIConfigurator
         public static void FindProgramStartupPath()
         {
             string lProgLocalization = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            // This cuts the file name after the last backslash. For example,
-            // "C:\Tools\DPIConfigurator.exe" gives "C:\Tools", with no trailing separator. A path
-            // with no backslash makes Remove throw.
-            int lPos = lProgLocalization.LastIndexOf(@"\");
+            // This cuts the file name after the last directory separator. For example,
+            // "C:\Tools\DPIConfigurator.exe" gives "C:\Tools" on Windows, with no trailing separator.
+            int lPos = lProgLocalization.LastIndexOf(Path.DirectorySeparatorChar);
             lProgLocalization = lProgLocalization.Remove(lPos);
             mProgramStartupPath = lProgLocalization;
         }

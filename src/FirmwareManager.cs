@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Drawing;
 using System.IO.Ports;
-using DPIConfigurator.Structures;
+using static DPIConfigurator.Structures;
 
 namespace DPIConfigurator
 {
@@ -407,9 +407,8 @@ namespace DPIConfigurator
 
           // second, copy rest of firmware data to buffer
           byte[] addrBuff = new byte[4];
-          // This address is built but never copied into mTxBuff, so bytes 4-7 still hold the
-          // previous block's address, which is the current one minus 128.
           addrBuff = BitConverter.GetBytes(mCurrentAddress);
+          Buffer.BlockCopy(addrBuff, 0, mTxBuff, 4, addrBuff.Length);
           //copy data
           Buffer.BlockCopy(mFirmwareBuffer, mFirmwareBufferPos, mTxBuff, 8, mRest);
 

@@ -51,7 +51,6 @@ namespace DPIConfigurator
             try
             {
                 CommPort.Open();
-                CommPort.DiscardNull = false;
                 CommPort.DiscardInBuffer();
                 CommPort.DiscardOutBuffer();
             }
@@ -112,7 +111,6 @@ namespace DPIConfigurator
             {
                 
                 CommPort.Open();
-                CommPort.DiscardNull = false;
                 CommPort.DiscardInBuffer();
                 CommPort.DiscardOutBuffer();
             }

@@ -354,7 +354,7 @@ namespace DPIConfigurator.IP
                mAllowNext = false;
 
                Boolean lNeedReply = true;
-               CmdType lMsgType = (CmdType)@pCmd;
+               Configuration.CMD lMsgType = (Configuration.CMD)@pCmd;
 
                // ReceiveDatagram checks for the same start identifier, 0x69, on replies.
                // mFrameSize stays 0 for commands without a payload.
@@ -372,40 +372,40 @@ namespace DPIConfigurator.IP
 
                switch (lMsgType)
                {
-                    case CmdType.PING:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.PING;
+                    case Configuration.CMD.PING:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.PING;
                          break;
-                    case CmdType.READ_BASIC_CONFIG:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.GET_BASIC_CONF;
+                    case Configuration.CMD.GET_BASIC_CONF:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.GET_BASIC_CONF;
                          break;
-                    case CmdType.WRITE_BASIC_CONFIG:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.SET_BASIC_CONF;
+                    case Configuration.CMD.SET_BASIC_CONFIG:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.SET_BASIC_CONFIG;
                          lPayload = GetBytes(Configuration.mBasicConfig);
                          break;
-                    case CmdType.READ_DATE:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.GET_DATETIME;
+                    case Configuration.CMD.GET_DATETIME:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.GET_DATETIME;
                          break;
-                    case CmdType.WRITE_DATE:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.SET_DATETIME;
+                    case Configuration.CMD.SET_DATETIME:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.SET_DATETIME;
                          // The form's date is copied into Configuration.mDateTime first, so the
                          // sent time is the form's, not the one last read from the device.
                          mMainForm.PrepareDateTimeStruct(out Configuration.mDateTime);
                          lPayload = GetBytes(Configuration.mDateTime);
                          break;
-                    case CmdType.ENTER_SERVICE_MODE:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.ENTER_SERVICE_MODE;
+                    case Configuration.CMD.SET_IN_SERVICE_MODE:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.SET_IN_SERVICE_MODE;
                          break;
-                    case CmdType.LEAVE_SERVICE_MODE:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.LEAVE_SERVICE_MODE;
+                    case Configuration.CMD.EXIT_FROM_SERVICE_MODE:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.EXIT_FROM_SERVICE_MODE;
                          break;
-                    case CmdType.RESTART:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.RESET;
+                    case Configuration.CMD.RESET_CMD:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.RESET_CMD;
                          break;
-                    case CmdType.ERASE_TEXTS:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.ERASE_TEXTS;
+                    case Configuration.CMD.ERASE_TEXTS:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.ERASE_TEXTS;
                          break;
-                    case CmdType.WRITE_TEXTS:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.SET_TEXT;
+                    case Configuration.CMD.SET_TEXT_MSG:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.SET_TEXT_MSG;
 
                          // Each text goes out as its own frame with its own CRC, but all of them
                          // share the frame ID taken above. No BackgroundWorker is used here, so
@@ -476,11 +476,11 @@ namespace DPIConfigurator.IP
                               }
                          }
                          return;
-                    case CmdType.READ_TEXTS:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.READ_TEXTS;
+                    case Configuration.CMD.READ_TEXTS:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.READ_TEXTS;
                          break;
-                    case CmdType.WRITE_DISPLAY_BUFFER:
-                         lSendStruct.mSubCmd = (byte)Structures.CMD.SET_SIGN_BUFFER;
+                    case Configuration.CMD.WRITE_DISPLAY_BUFFER:
+                         lSendStruct.mSubCmd = (byte)Configuration.MSG.WRITE_DISPLAY_BUFFER;
                          lPayload = GetBytes(Configuration.mDisplayBuffer);
 
                          // When no reply is requested, mAllowNext is released right after sending
@@ -598,10 +598,10 @@ namespace DPIConfigurator.IP
                     }
                }
 
-               var lSubCmd = (Structures.CMD)lReceiveStruct.mSubCmd;
+               var lSubCmd = (Configuration.MSG)lReceiveStruct.mSubCmd;
                switch (lSubCmd)
                {
-                    case Structures.CMD.PONG:
+                    case Configuration.MSG.PONG:
                          // The payload must be at least the struct's marshalled size; a longer
                          // payload passes this check.
                          if (!PayloadFits<PingStruct>(lPayloadBuffer))
@@ -614,7 +614,7 @@ namespace DPIConfigurator.IP
                          Configuration.mHardwareVer = Encoding.ASCII.GetString(lPing.mHardwareVersion);
                          mMainForm.UpdateFirmwareAndHardwareVer(Configuration.mFirmwareVer, Configuration.mHardwareVer);
                          break;
-                    case Structures.CMD.GET_BASIC_CONF_ANS:
+                    case Configuration.MSG.GET_BASIC_CONF_ANS:
                          if (!PayloadFits<Structures.BasicConfig>(lPayloadBuffer))
                          {
                               return;
@@ -624,10 +624,10 @@ namespace DPIConfigurator.IP
                          mMainForm.FormRefreshBasicConfiguration();
                          mMainForm.ShowTransmitOK();
                          break;
-                    case Structures.CMD.SET_BASIC_CONF_ANS:
+                    case Configuration.MSG.SET_BASIC_CONF_ANS:
                          mMainForm.ShowTransmitOK();
                          break;
-                    case Structures.CMD.GET_DATETIME_ANS:
+                    case Configuration.MSG.GET_DATETIME_ANS:
                          if (!PayloadFits<Structures.DateTime>(lPayloadBuffer))
                          {
                               return;
@@ -636,16 +636,16 @@ namespace DPIConfigurator.IP
                          Configuration.mDateTime = lDateTime;
                          mMainForm.UpdateDpiDateTime(Configuration.mDateTime);
                          break;
-                    case Structures.CMD.SET_DATETIME_ANS:
+                    case Configuration.MSG.SET_DATETIME_ANS:
                          mMainForm.ShowTransmitOK();
                          break;
-                    case Structures.CMD.SET_DATETIME_ANS_SYNC:
+                    case Configuration.MSG.SET_DATETIME_ANS_SYNC:
                          // Shown instead of ShowTransmitOK. MessageBox.Show blocks this thread
                          // until the user closes it.
                          MessageBox.Show("W urządzeniu aktywna jest opcja synchronizacji czasu przez GPS. " +
                                     "Aby zmienić czas ręcznie, zapisz konfigurację urządzenia z wyłączoną opcją synchronizacji.", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                          break;
-                    case Structures.CMD.SERVICE_MODE_ANS:
+                    case Configuration.MSG.SERVICE_MODE_ANS:
                          if (!PayloadFits<Structures.ServiceModeStruct>(lPayloadBuffer))
                          {
                               return;
@@ -661,15 +661,15 @@ namespace DPIConfigurator.IP
                               mMainForm.LeaveServiceModeOK();
                          }
                          break;
-                    case Structures.CMD.RESET_ANS:
+                    case Configuration.MSG.RESET_ANS:
                          mMainForm.ShowRestartOK();
                          break;
-                    case Structures.CMD.SET_TEXT_ANS:
+                    case Configuration.MSG.SET_TEXT_ANS:
                          // Only sets the flag; the WRITE_TEXTS loop polling it decides what
                          // happens next.
                          mSetTextAnswerReceived = true;
                          break;
-                    case Structures.CMD.READ_TEXTS_ACK:
+                    case Configuration.MSG.READ_TEXTS_ACK:
                          if (!PayloadFits<Structures.DPITextsStruct>(lPayloadBuffer))
                          {
                               return;
