@@ -523,6 +523,7 @@ namespace DPIConfigurator
             string lPath = SaveFileDialog.FileName;
             // Each part is copied into mConfig before serialising, so the file holds the current
             // form state, including time and texts.
+            UpdateBasicConfiguration(this, null);
             Configuration.mConfig.mBasicConfig = Configuration.mBasicConfig;
             // Time is stored in UTC, matching what UpdateDpiDateTime expects when reading it back.
             PrepareDateTimeStruct(out Configuration.mDateTime);

@@ -493,6 +493,7 @@ namespace DPIConfigurator
             // second one.
             if (mLineConfigurator != null && mLineConfigurator.mConfigWriter == null)
             {
+                UpdateBasicConfiguration(this, null);
                 mLineConfigurator.StartConfigWriter((Byte)(DestDeviceAddrComboBox.SelectedIndex + 1));
             }
         }
