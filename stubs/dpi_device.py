@@ -328,7 +328,8 @@ def main():
     os.symlink(os.ttyname(slave), args.link)
 
     def stop(*_):
-        os.unlink(args.link)
+        if os.path.realpath(args.link) == os.ttyname(slave):
+            os.unlink(args.link)
         sys.exit(0)
     signal.signal(signal.SIGTERM, stop)
     signal.signal(signal.SIGINT, stop)

@@ -64,17 +64,17 @@ namespace DPIConfigurator.Tests
         }
 
         /// <summary>
-        /// Waits until a logged line holds pText and returns the lines logged up to it.
+        /// Waits until pCount logged lines hold pText and returns the lines logged up to the last.
         /// </summary>
-        public string[] WaitFor(string pText, int pTimeoutMs = 10000)
+        public string[] WaitFor(string pText, int pCount = 1)
         {
             Stopwatch lWatch = Stopwatch.StartNew();
-            while (lWatch.ElapsedMilliseconds < pTimeoutMs)
+            while (lWatch.ElapsedMilliseconds < 15000)
             {
                 string[] lLines = Lines();
-                int lIndex = Array.FindIndex(lLines, l => l.Contains(pText));
-                if (lIndex >= 0)
-                    return lLines.Take(lIndex + 1).ToArray();
+                int[] lFound = Enumerable.Range(0, lLines.Length).Where(i => lLines[i].Contains(pText)).ToArray();
+                if (lFound.Length >= pCount)
+                    return lLines.Take(lFound[pCount - 1] + 1).ToArray();
                 Thread.Sleep(20);
             }
             throw new TimeoutException("device never logged '" + pText + "'; it logged:\n" + string.Join("\n", Lines()));
