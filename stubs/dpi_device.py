@@ -77,8 +77,8 @@ class Device:
         self.clock_offset = datetime.timedelta()
         self.service_mode = 0
         self.prog_mode = False
-        self.line_config = None
-        self.line_parts = 0
+        self.line_config = bytearray(128)
+        self.line_parts = set()
         self.line_text = bytearray(48)
         self.base = FLASH_START
         self.image = bytearray()
@@ -228,18 +228,20 @@ class Device:
         if name == 'ENTER_PROG':
             self.prog_mode = True
             self.line_config = bytearray(self.config.ljust(128, b'\0'))
-            self.line_parts = 0
+            self.line_parts = set()
             log('line ENTER_PROG')
         elif name == 'LEAVE_PROG':
-            if self.prog_mode and self.line_parts:
+            # The config is taken only when every part of it came.
+            if self.line_parts == set(range(len(self.line_config) // 8)):
                 self.config[:] = self.line_config[:CONFIG_SIZE]
+                self.line_parts = set()
                 log('line config stored ' + describe_config(self.config))
             self.prog_mode = False
             log('line LEAVE_PROG')
         elif name == 'PROG_DATA':
             part = cmd[6]
             self.line_config[part * 8:part * 8 + 8] = cmd[7:15]
-            self.line_parts += 1
+            self.line_parts.add(part)
             log('line PROG_DATA part %d' % part)
         elif name == 'ERASE_TEXTS':
             self.texts.clear()

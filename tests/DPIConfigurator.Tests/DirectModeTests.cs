@@ -19,7 +19,7 @@ namespace DPIConfigurator.Tests
         public DirectModeTests(Device pDevice)
         {
             mDevice = pDevice;
-            mDevice.Clear();
+            mDevice.Restart();
             mWindow = new MainWindow();
             mWindow.SelectPort();
         }

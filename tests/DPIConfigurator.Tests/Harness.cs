@@ -28,11 +28,26 @@ namespace DPIConfigurator.Tests
         public const string FIRMWARE = "FW 3.10";
         public const string HARDWARE = "DPI-TEST-HW";
 
-        private readonly Process mProcess;
+        private Process mProcess;
         private readonly List<string> mLines = new List<string>();
         public readonly string mImagePath = Path.Combine(Path.GetTempPath(), "dpi-test-image.bin");
 
         public Device()
+        {
+            Start();
+        }
+
+        /// <summary>
+        /// A device just switched on: default config, no texts, its clock at UTC.
+        /// </summary>
+        public void Restart()
+        {
+            Dispose();
+            Start();
+            Clear();
+        }
+
+        private void Start()
         {
             string lScript = Path.Combine(RepoRoot(), "stubs", "dpi_device.py");
             ProcessStartInfo lInfo = new ProcessStartInfo("python3",
