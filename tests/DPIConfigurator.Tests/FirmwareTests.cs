@@ -104,5 +104,99 @@ namespace DPIConfigurator.Tests
             Assert.DoesNotContain(lLog, l => l.Contains("refused"));
             Assert.Equal(lImage, File.ReadAllBytes(mDevice.mImagePath));
         }
+    
+        [DllImport("libc")] private static extern int posix_openpt(int pFlags);
+        [DllImport("libc")] private static extern int grantpt(int pFd);
+        [DllImport("libc")] private static extern int unlockpt(int pFd);
+        [DllImport("libc")] private static extern IntPtr ptsname(int pFd);
+        [DllImport("libc")] private static extern int fcntl(int pFd, int pCmd, int pArg);
+        [DllImport("libc")] private static extern IntPtr read(int pFd, byte[] pBuffer, IntPtr pCount);
+        [DllImport("libc")] private static extern IntPtr write(int pFd, byte[] pBuffer, IntPtr pCount);
+
+        private static byte[] ReadLine(int pMaster, int pCount)
+        {
+            byte[] lBuffer = new byte[pCount];
+            int lGot = 0;
+            DateTime lEnd = DateTime.Now.AddSeconds(5);
+            while (lGot < pCount && DateTime.Now < lEnd)
+            {
+                byte[] lChunk = new byte[pCount - lGot];
+                int lRead = (int)read(pMaster, lChunk, (IntPtr)lChunk.Length);
+                if (lRead > 0)
+                {
+                    Buffer.BlockCopy(lChunk, 0, lBuffer, lGot, lRead);
+                    lGot += lRead;
+                }
+                else
+                {
+                    Thread.Sleep(5);
+                }
+            }
+            Assert.Equal(pCount, lGot);
+            return lBuffer;
+        }
+
+        private static void Reply(int pMaster, byte pCode, bool pGoodCrc = true)
+        {
+            byte[] lFrame = { 0x11, pCode, 0, 0, 0 };
+            BitConverter.GetBytes((UInt16)(CRC.CountCRC16(lFrame, 3) ^ (pGoodCrc ? 0 : 1))).CopyTo(lFrame, 3);
+            write(pMaster, lFrame, (IntPtr)lFrame.Length);
+        }
+
+        private static void AssertFrame(byte[] pFrame, params byte[] pStart)
+        {
+            Assert.Equal(pStart, pFrame.Take(pStart.Length));
+            Assert.Equal(CRC.CountCRC16(pFrame, (UInt32)(pFrame.Length - 2)), BitConverter.ToUInt16(pFrame, pFrame.Length - 2));
+        }
+
+        /// <summary>
+        /// The bootloader side played by the test on a line of its own: a reply with a wrong CRC
+        /// is ignored (the frame is sent again), full blocks and the rest carry their address.
+        /// </summary>
+        [Fact]
+        public void BootloaderFramesAndRepliesFollowTheProtocol()
+        {
+            int lMaster = posix_openpt(0x102);
+            Assert.True(grantpt(lMaster) == 0 && unlockpt(lMaster) == 0 && fcntl(lMaster, 4, 0x800) == 0);
+            string lLine = Marshal.PtrToStringAnsi(ptsname(lMaster));
+            byte[] lImage = Image(128 + 20);
+            ManualResetEvent lStop = new ManualResetEvent(false);
+            using (MainWindow lWindow = new MainWindow())
+            {
+                int lError;
+                FirmwareManager lManager = new FirmwareManager(lWindow.mForm, UpgFile("other", lImage), null, lLine, out lError, false);
+                Assert.Equal(0, lError);
+                Thread lPump = PumpReplies(() => lManager, lLine, lStop);
+                try
+                {
+                    lWindow.Ui(() => lManager.StartUpgrade());
+
+                    byte[] lEnter = ReadLine(lMaster, 9);
+                    AssertFrame(lEnter, 0x10, 0x01, 4, 0x00, 0x30, 0x00, 0x08);
+                    Reply(lMaster, 0x01, false);
+                    Assert.Equal(lEnter, ReadLine(lMaster, 9));
+                    Reply(lMaster, 0x01);
+
+                    byte[] lBlock = ReadLine(lMaster, 138);
+                    AssertFrame(lBlock, new byte[] { 0x10, 0x02, 133, 64, 0x00, 0x30, 0x00, 0x08 }.Concat(lImage.Take(128)).ToArray());
+                    Reply(lMaster, 0x02);
+                    byte[] lRest = ReadLine(lMaster, 30);
+                    AssertFrame(lRest, new byte[] { 0x10, 0x02, 25, 10, 0x80, 0x30, 0x00, 0x08 }.Concat(lImage.Skip(128)).ToArray());
+                    Reply(lMaster, 0x02);
+                    AssertFrame(ReadLine(lMaster, 5), 0x10, 0x03, 0);
+                    Reply(lMaster, 0x03);
+
+                    Form lProgress = lWindow.OpenForm("ProgressForm");
+                    lWindow.WaitUntil(() => lProgress.Text == "Programowanie zakończone");
+                    lWindow.WaitUntil(() => !lProgress.Visible);
+                }
+                finally
+                {
+                    lStop.Set();
+                    lPump.Join();
+                    lManager.Stop();
+                }
+            }
+        }
     }
 }
