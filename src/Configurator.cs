@@ -325,6 +325,7 @@ namespace DPIConfigurator
             this.TimeoutTimer = new MMTimer(TIMEOUT, new MMTimer.ElapsedTimerDelegate(TimeoutNoNotify));
             this.TimeoutTimer.Start();
             this.mRequestPending = true;
+            this.mAnswerReceived = false;
         }
 
         private void StartResponseTimer()
@@ -333,6 +334,7 @@ namespace DPIConfigurator
             this.TimeoutTimer = new MMTimer(TIMEOUT, new MMTimer.ElapsedTimerDelegate(Timeout));
             this.TimeoutTimer.Start();
             this.mRequestPending = true;
+            this.mAnswerReceived = false;
         }
 
         private void DoNotStartResponseTimer()

@@ -448,6 +448,7 @@ namespace DPIConfigurator
             TimeoutTimer.Start();
 
             mRequestPending = true;
+            mAnswerReceived = false;
         }
 
         

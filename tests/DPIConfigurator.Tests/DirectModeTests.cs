@@ -52,8 +52,12 @@ namespace DPIConfigurator.Tests
         [Fact]
         public void UnansweredPingDropsTheRestOfTheQueueWithoutADialog()
         {
-            mDevice.Signal("STOP");
+            // An earlier answer must not count for the request that follows.
             Configurator lConfigurator = mWindow.mForm.GetConfigurator();
+            lConfigurator.AddToQueue((byte)Configuration.CMD.PING);
+            mWindow.WaitUntil(() => Label("FirmwareVersionLbl") == Device.FIRMWARE);
+            mDevice.Signal("STOP");
+            mDevice.Clear();
             lConfigurator.AddToQueue((byte)Configuration.CMD.PING);
             lConfigurator.AddToQueue((byte)Configuration.CMD.GET_BASIC_CONF);
             Thread.Sleep(1500);
