@@ -43,7 +43,8 @@ namespace DPIConfigurator.Tests
                 mWindow.Find<TextBox>("InfoText2").Text = "Linia DWA";
                 mWindow.Find<TextBox>("InfoText3").Text = "Drugi tekst";
             });
-            mWindow.Click("WriteButton");
+            ToolStripItem lProgram = ((ToolStripDropDownButton)mWindow.Tool("TransmissionTSButton")).DropDownItems["ProgramThroughLineTSButton"];
+            mWindow.Ui(() => lProgram.PerformClick());
             Assert.True(ProgressShown());
 
             string[] lLog = mDevice.WaitFor("line LEAVE_PROG");
