@@ -43,6 +43,7 @@ namespace DPIConfigurator.Tests
         public void Restart()
         {
             Dispose();
+            Clear();
             Start();
             Clear();
         }
@@ -223,6 +224,19 @@ namespace DPIConfigurator.Tests
             Form lForm = null;
             WaitUntil(() => (lForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == pTypeName && f.Visible)) != null);
             return lForm;
+        }
+
+        /// <summary>
+        /// Waits for a message box, shown on any thread, answers it as a user would and returns its
+        /// caption.
+        /// </summary>
+        public string AnswerMessageBox(DialogResult pAnswer)
+        {
+            Form lBox = null;
+            WaitUntil(() => (lBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible)) != null, 15000);
+            string lCaption = (string)lBox.Invoke(new Func<string>(() => { lBox.DialogResult = pAnswer; return lBox.Text; }));
+            WaitUntil(() => !lBox.Visible);
+            return lCaption;
         }
 
         public void Dispose()
