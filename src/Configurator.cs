@@ -139,9 +139,9 @@ namespace DPIConfigurator
                 case (byte)Configuration.CMD.PING:
                     Configuration.mCommFrame.mCmd = (byte)Configuration.MSG.PING;
                     sendarr = GenerateHdlcFrame(Configuration.mCommFrame);
-                    this.mSerial.SendPacket(sendarr);
                     // Cleared before the reply so the flag can only show a PONG from this ping.
                     this.mReceivedFirmwareVer = false;
+                    this.mSerial.SendPacket(sendarr);
                     msgtype = "PING";
                     StartResponseTimerNoNotify();
                     break;
@@ -192,9 +192,9 @@ namespace DPIConfigurator
                 case (byte)Configuration.CMD.RESET_CMD:
                     Configuration.mCommFrame.mCmd = (byte)Configuration.MSG.RESET_CMD;
                     sendarr = GenerateHdlcFrame(Configuration.mCommFrame);
-                    this.mSerial.SendPacket(sendarr);
                     // Cleared so the UI can tell whether RESET_ANS arrives for this reset.
                     mResetAckReceived = false;
+                    this.mSerial.SendPacket(sendarr);
                     msgtype = "RESET_CMD";
                     StartResponseTimerNoNotify();
                     break;
@@ -216,7 +216,10 @@ namespace DPIConfigurator
                         DialogResult res = MessageBox.Show("Nie otrzymano potwierdzenia usunięcia poprzednich tekstów z pamięci urządzenia. Kontynuować" +
                             " zapis nowych tekstów?", "Błąd kasowania tekstów", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                         if (res == DialogResult.No)
+                        {
+                            mAllowNext = true;
                             return;
+                        }
                     }
 
                     Structures.Text[] texts = mMainForm.GetTextsCollection();
@@ -224,12 +227,16 @@ namespace DPIConfigurator
                     {
                         MessageBox.Show("Błąd parsowania tekstów", "Błąd",
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        mAllowNext = true;
+                        return;
                     }
 
                     if (texts.Length == 0)
                     {
                         MessageBox.Show("Błąd parsowania tekstów", "Błąd",
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        mAllowNext = true;
+                        return;
                     }
 
                     // Texts are sent one by one, with their own handshake instead of the shared
@@ -420,7 +427,8 @@ namespace DPIConfigurator
         {
             mRequestPending = false;
             this.mAnswerReceived = true;
-            this.TimeoutTimer.Stop();
+            if (this.TimeoutTimer != null)
+                this.TimeoutTimer.Stop();
             this.mAllowNext = true;
             // Six bytes is the smallest frame: two delimiters, two length bytes and two CRC bytes
             // around an empty payload.

@@ -70,6 +70,29 @@ namespace DPIConfigurator.Tests
         }
 
         [Fact]
+        public void TextsWithoutAnEraseAckAskFirstAndTheQueueGoesOnAfterwards()
+        {
+            // A new configurator has had no ERASE_TEXTS_ACK and no timed request yet.
+            Configurator lConfigurator = mWindow.mForm.GetConfigurator();
+            mWindow.Ui(() => mWindow.Find<TextBox>("InfoText1").Text = "Witamy");
+            lConfigurator.AddToQueue((byte)Configuration.CMD.SET_TEXT_MSG);
+            Assert.Equal("Błąd kasowania tekstów", mWindow.AnswerMessageBox(DialogResult.Yes));
+            mDevice.WaitFor("TEXT number=0");
+
+            // Declined, then with no texts left in the form: the command queued behind still goes.
+            lConfigurator.AddToQueue((byte)Configuration.CMD.SET_TEXT_MSG);
+            lConfigurator.AddToQueue((byte)Configuration.CMD.PING);
+            Assert.Equal("Błąd kasowania tekstów", mWindow.AnswerMessageBox(DialogResult.No));
+            mDevice.WaitFor("PING");
+            mWindow.Ui(() => mWindow.Find<TextBox>("InfoText1").Text = "");
+            lConfigurator.AddToQueue((byte)Configuration.CMD.SET_TEXT_MSG);
+            lConfigurator.AddToQueue((byte)Configuration.CMD.PING);
+            Assert.Equal("Błąd kasowania tekstów", mWindow.AnswerMessageBox(DialogResult.Yes));
+            Assert.Equal("Błąd", mWindow.AnswerMessageBox(DialogResult.OK));
+            mDevice.WaitFor("PING", 2);
+        }
+
+        [Fact]
         public void WriteSendsConfigAndTextsAndReadBringsThemBack()
         {
             mWindow.Ui(() =>
