@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -103,6 +104,17 @@ namespace DPIConfigurator.Tests
 
             Assert.Equal(new[] { "line ENTER_PROG", "SET_DATETIME " + lLocal.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss") + " UTC", "line LEAVE_PROG" },
                          mDevice.WaitFor("line LEAVE_PROG"));
+
+            // After those answers, an unanswered request is still a timeout: the user is told and
+            // the rest of the queue is dropped.
+            mDevice.Signal("STOP");
+            mDevice.Clear();
+            mWindow.Click("WriteDateTimeButton");
+            Assert.Equal("Błąd", mWindow.AnswerMessageBox(DialogResult.OK));
+            mDevice.Signal("CONT");
+            mDevice.WaitFor("line ENTER_PROG");
+            Thread.Sleep(500);
+            Assert.DoesNotContain(mDevice.Lines(), l => l.StartsWith("SET_DATETIME"));
         }
     }
 }
