@@ -587,9 +587,9 @@ namespace DPIConfigurator
                         }
                     }
                     int lError = 0;
-                    // This uses mConfigurator even when the block above was skipped because it was
-                    // null.
-                    mFirmwareMgr = new FirmwareManager(this,lPath, mConfigurator.GetSerial(), (string)ComPortNumberComboBox.ComboBox.SelectedItem, out lError, mConfigurator.mReceivedFirmwareVer);
+                    // Without a serial configurator the upgrade goes on with no port to stop and no
+                    // firmware version from the device.
+                    mFirmwareMgr = new FirmwareManager(this,lPath, mConfigurator != null ? mConfigurator.GetSerial() : null, (string)ComPortNumberComboBox.ComboBox.SelectedItem, out lError, mConfigurator != null && mConfigurator.mReceivedFirmwareVer);
                     if(lError == 0)
                     {
                         mFirmwareMgr.StartUpgrade();

@@ -76,17 +76,15 @@ namespace DPIConfigurator
             //
             // read file
             int lRes = 0;
-            // The read result goes into lInitializationResult, while lRes stays 0, so the error
-            // branch below is never taken.
-            byte[] lBuffer = FileManager.ReadFile(mFilePath, out lInitializationResult);
+            byte[] lBuffer = FileManager.ReadFile(mFilePath, out lRes);
 
-            if (lRes < 0) {
+            // A file shorter than the two 16-byte version fields is refused like an unreadable one.
+            if (lRes < 0 || lBuffer.Length < 32) {
               MessageBox.Show("Błąd podczas odczytu pliku", "Błąd odczytu", MessageBoxButtons.OK, MessageBoxIcon.Error);
-              lInitializationResult = lRes;
+              lInitializationResult = -1;
              
             } else {
-              // File layout: 16 bytes firmware version, 16 bytes hardware version, then the image;
-              // files shorter than 32 bytes make the array size negative and throw.
+              // File layout: 16 bytes firmware version, 16 bytes hardware version, then the image.
               byte[] lFirmwareVersion = new byte[16];
               byte[] lHardwareVersion = new byte[16];
 
@@ -147,7 +145,8 @@ namespace DPIConfigurator
 
             // Compares byte by byte over the device's hardware version length; pHardwareVersion
             // must be at least that long (16 bytes from the file).
-            Ping lPingInfo = mMainForm.GetConfigurator().GetPingInfo();
+            Configurator lConfigurator = mMainForm.GetConfigurator();
+            Ping lPingInfo = lConfigurator != null ? lConfigurator.GetPingInfo() : new Ping();
 
             if (lPingInfo.mHardwareVersion != null){
                 for (int i = 0; i < lPingInfo.mHardwareVersion.Length; i++)  {
@@ -271,8 +270,9 @@ namespace DPIConfigurator
               return;
             this.SendUpgradeEnd();
 
-            // Reached even when SendUpgradeEnd failed, since Failure does not stop this path;
-            // Finish is then called twice.
+            // A failed end has already finished the upgrade through Failure.
+            if (mAbort)
+              return;
             Finish();
         }
 

@@ -105,6 +105,31 @@ namespace DPIConfigurator.Tests
             Assert.Equal(lImage, File.ReadAllBytes(mDevice.mImagePath));
         }
     
+        [Fact]
+        public void UnreadableFileIsRefusedAlsoWithNoSerialConfigurator()
+        {
+            using (MainWindow lWindow = new MainWindow())
+            {
+                // Line mode drops the serial configurator.
+                lWindow.SelectPort(1);
+                OpenFileDialog lDialog = lWindow.Field<OpenFileDialog>("OpenFileDialog");
+                lWindow.Post(() =>
+                {
+                    lDialog.DefaultExt = "upg";
+                    lDialog.FileName = Path.Combine(Path.GetTempPath(), "dpi-missing.upg");
+                    MainWindow.Raise(lDialog, "OnFileOk", new CancelEventArgs());
+                });
+
+                Assert.Equal("Błąd odczytu", lWindow.AnswerMessageBox(DialogResult.OK));
+                Assert.Null(lWindow.Ui(() => lWindow.mForm.mFirmwareMgr));
+
+                // A readable file is taken with no device versions to compare it with.
+                int lError;
+                new FirmwareManager(lWindow.mForm, UpgFile("other", Image(200)), null, Device.PORT, out lError, false).Stop();
+                Assert.Equal(0, lError);
+            }
+        }
+
         [DllImport("libc")] private static extern int posix_openpt(int pFlags);
         [DllImport("libc")] private static extern int grantpt(int pFd);
         [DllImport("libc")] private static extern int unlockpt(int pFd);
