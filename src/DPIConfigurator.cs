@@ -503,8 +503,7 @@ namespace DPIConfigurator
             if (mConfigurator != null)
             {
                 // mServiceModeState toggles between 0 and 1 on every click. On the line path it
-                // toggles even when SetServiceMode fails, so the local state can differ from the
-                // device.
+                // toggles only when SetServiceMode succeeds.
                 if (mServiceModeState == 0)
                 {
                     mConfigurator.AddToQueue((int)Configuration.CMD.SET_IN_SERVICE_MODE);
@@ -526,9 +525,8 @@ namespace DPIConfigurator
                     if (status == 0)
                     {
                         EnterServiceModeOK();
+                        mServiceModeState = 1;
                     }
-
-                    mServiceModeState = 1;
                 }
 
                 else if (mServiceModeState == 1)
@@ -538,9 +536,8 @@ namespace DPIConfigurator
                     if (status == 0)
                     {
                         LeaveServiceModeOK();
+                        mServiceModeState = 0;
                     }
-
-                    mServiceModeState = 0;
                 }
             }
             else if (mIPConfigurator != null)

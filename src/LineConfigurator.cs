@@ -324,6 +324,12 @@ namespace DPIConfigurator
                         Log.AddToDebugLog("Sent: " + Encoding.ASCII.GetString(tx_dat));
                         Log.AddToDebugLog(" ");
                     }
+                    else
+                    {
+                        // A part still queued after the write ended is dropped unsent.
+                        mAllowNext = true;
+                        return;
+                    }
                     break;
 
 
@@ -388,6 +394,12 @@ namespace DPIConfigurator
                         Log.AddToDebugLog("Sent: " + Encoding.ASCII.GetString(tx_dat));
                         Log.AddToDebugLog(" ");
                     }
+                    else
+                    {
+                        // A part still queued after the write ended is dropped unsent.
+                        mAllowNext = true;
+                        return;
+                    }
                     break;
                 case LineCommands.CMD_SET_SERVICE_MODE_ON:
                     {
@@ -434,8 +446,8 @@ namespace DPIConfigurator
 
 
 
-            // The response timer is armed for every command, including undefined ones and cases
-            // skipped because mConfigWriter is null.
+            // The response timer is armed for every command that gets here, undefined ones
+            // included.
             StartResponseTimer();
         }
 
