@@ -193,9 +193,13 @@ namespace DPIConfigurator
     
             // Same size as the grid, so text drawn outside it is clipped.
             Bitmap lBmp = new Bitmap(64, 16);
-            Graphics g = Graphics.FromImage(lBmp);
-            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-            g.DrawString(pText, new Font(lSelectedFont, lSize, FontStyle.Regular), new SolidBrush(Color.Black), pXOffset, pYOffset);
+            using (Graphics g = Graphics.FromImage(lBmp))
+            using (Font lFont = new Font(lSelectedFont, lSize, FontStyle.Regular))
+            using (SolidBrush lBrush = new SolidBrush(Color.Black))
+            {
+                g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                g.DrawString(pText, lFont, lBrush, pXOffset, pYOffset);
+            }
 
             return lBmp;
         }
@@ -242,6 +246,7 @@ namespace DPIConfigurator
             if (lTextBmp != null)
             {
                 DrawTextOnLeds(lTextBmp);
+                lTextBmp.Dispose();
             }
         }
 

@@ -61,6 +61,7 @@ namespace DPIConfigurator
             catch (Exception lEx)
             {
                 Log.AddToDebugLog("FileManager: SaveFile exception: " + lEx.ToString());
+                lBinaryWriter.Close();
                 return -2;
             }
             lBinaryWriter.Close();

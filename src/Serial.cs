@@ -202,6 +202,10 @@ namespace DPIConfigurator
                                             mRXFrame[mRXFramePos++] = currByte;
                                             break;
                                         case 0x03:
+                                            // An end byte outside an open frame, such as one after
+                                            // an overflow, is ignored like other stray bytes.
+                                            if (!mIsFrameOpen)
+                                                break;
                                             // One slot is kept free so the end byte fits; on
                                             // overflow the frame is still emitted, truncated.
                                             if (mRXFramePos < (RX_BUF_SIZE - 1))

@@ -149,8 +149,6 @@ namespace DPIConfigurator
                {
                     this.DebugTextBox.Text += @pText + "\r\n";
 
-                    DebugTextBox.SelectionStart = DebugTextBox.TextLength;
-
                     // Once the box passes 200 lines, the oldest 50 are dropped, so 201 lines
                     // shrink to 151.
                     if (DebugTextBox.Lines.Length > 200)
@@ -158,6 +156,7 @@ namespace DPIConfigurator
                          DebugTextBox.Lines = DebugTextBox.Lines.Skip(50).ToArray();
                     }
 
+                    DebugTextBox.SelectionStart = DebugTextBox.TextLength;
                     DebugTextBox.ScrollToCaret();
                }));
           }
