@@ -55,9 +55,9 @@ namespace DPIConfigurator.IP
                 //
                 // check what IP Address was assigned to softdog
                 mMyAddress = this.GetLocalIPAddress();
-                // GetLocalIPAddress can return null when no non-loopback IPv4 address exists,
-                // which throws here and lands in the catch before receiving starts.
-                Log.AddToDebugLog("IPFunctionality: my IP address is " + mMyAddress.ToString());
+                // GetLocalIPAddress can return null when no non-loopback IPv4 address exists; the
+                // log line then shows no address and receiving still starts.
+                Log.AddToDebugLog("IPFunctionality: my IP address is " + mMyAddress);
 
                 //
                 // initialize asynchronous receiving
@@ -157,6 +157,9 @@ namespace DPIConfigurator.IP
                 Log.AddToDebugLog("IP ReceiveCallback: Catching UDPClient disposed exception");
             } catch (NullReferenceException) {
                 Log.AddToDebugLog("IP ReceiveCallback: Catching NullReferenceException");
+            } catch (SocketException) {
+                // A send to a closed port makes the next receive fail with a connection reset.
+                Log.AddToDebugLog("IP ReceiveCallback: Catching SocketException");
             }
 
             //
@@ -168,9 +171,9 @@ namespace DPIConfigurator.IP
             // After Stop no new receive is started, ending the callback chain.
             if (!mAppClosing) {
                 try {
-                    if (mClient != null ) {
-                        // After a reload mClient is the new client, so re-arming here can start a
-                        // second receive alongside the one ReloadIP began.
+                    // A receive of a client that ReloadIP replaced is not re-armed; ReloadIP
+                    // began the new client's own receive.
+                    if (mClient != null && ((UDPState)pResult.AsyncState).mUdpClient == mClient) {
                         mClient.BeginReceive(new AsyncCallback(ReceiveCallback), lUDPState); 
                     }
                 } catch (Exception e) {
@@ -199,7 +202,7 @@ namespace DPIConfigurator.IP
         // =======================================
         // PROPERTIES
 
-        public bool IsNetworkConnected
+        public static bool IsNetworkConnected
         {
             get {
                 return NetworkInterface.GetIsNetworkAvailable();

@@ -64,7 +64,7 @@ namespace DPIConfigurator.IP
 
           public bool IsNetworkConnected
           {
-               get { return mIP.IsNetworkConnected; }
+               get { return IPFunctionality.IsNetworkConnected; }
           }
           
                private Thread mSendingThread;
@@ -96,6 +96,8 @@ namespace DPIConfigurator.IP
           {
                mMainForm = @pMainForm;
                mBackgroundWorker = new BackgroundWorker();
+               // Stop cancels a reply wait that is still running.
+               mBackgroundWorker.WorkerSupportsCancellation = true;
                mSendingQueue = new Queue();
 
                Boolean lInvalidIpAddress = false;
@@ -420,6 +422,8 @@ namespace DPIConfigurator.IP
                          if (lTexts.Length == 0)
                          {
                               MessageBox.Show("Błąd parsowania tekstów", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                              mAllowNext = true;
+                              return;
                          }
 
                          foreach (var lText in lTexts)
@@ -453,7 +457,7 @@ namespace DPIConfigurator.IP
                                    // Reset before every attempt, so an answer that arrived earlier
                                    // does not end this wait.
                                    mSetTextAnswerReceived = false;
-                                   mIP.SendDatagram(lSendArray);
+                                   mIP?.SendDatagram(lSendArray);
                                    Log.AddToDebugLog("Sending SET_TEXT_MSG, number of retrys = " + i.ToString());
 
                                    for (Int32 j = 0; j < 70; j++)
@@ -516,7 +520,9 @@ namespace DPIConfigurator.IP
                lSendArray[lSendArray.Length - 1] = (byte)(lBufCRC16 >> 8);
 
                Log.AddToDebugLog("Sending command: " + lMsgType.ToString());
-               mIP.SendDatagram(lSendArray);
+               // With no address accepted yet nothing goes out, and the reply wait reports the
+               // failure.
+               mIP?.SendDatagram(lSendArray);
 
                if (lNeedReply)
                {
