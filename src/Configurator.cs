@@ -440,7 +440,7 @@ namespace DPIConfigurator
                 byte[] unslicedarr = new byte[decarrlen];
                 Buffer.BlockCopy(decodedarr, 0, unslicedarr, 0, decarrlen);
                 // The first two decoded bytes are the payload length, low byte first.
-                UInt16 len_msg = (ushort)((ushort)unslicedarr[0] | ((ushort)unslicedarr[1] << 8));
+                UInt16 len_msg = (ushort)(unslicedarr[0] | (unslicedarr[1] << 8));
                 // The CRC is worked out over everything but the two trailing CRC bytes, the same
                 // range the encoder covers.
                 UInt16 crcunpack = CRC.CountCRC16(unslicedarr, (UInt32)(unslicedarr.Length - 2));
@@ -452,7 +452,7 @@ namespace DPIConfigurator
                     UInt16 crc2;
                     crc1 = unslicedarr[len_msg + 2];
                     crc2 = unslicedarr[len_msg + 3];
-                    crc2 = (ushort)((ushort)crc2 << 8 & 0xFF00);
+                    crc2 = (ushort)(crc2 << 8 & 0xFF00);
                     // The received CRC is rebuilt from low byte then high byte, the same order
                     // EncodeFrame writes it.
                     UInt16 crc_rec = (ushort)(crc2 + crc1);
@@ -468,7 +468,7 @@ namespace DPIConfigurator
                             switch (outarr[0])
                             {
                                 case (byte)Configuration.MSG.PONG:
-                                    Configuration.mPing = (Structures.Ping)Structures.GetStruct<Structures.Ping>(outarr);
+                                    Configuration.mPing = Structures.GetStruct<Structures.Ping>(outarr);
                                     Configuration.mFirmwareVer = Encoding.ASCII.GetString(Configuration.mPing.mFirmwareVersion);
                                     Configuration.mHardwareVer = Encoding.ASCII.GetString(Configuration.mPing.mHardwareVersion);
                                     mMainForm.UpdateFirmwareAndHardwareVer(Configuration.mFirmwareVer, Configuration.mHardwareVer);
@@ -476,7 +476,7 @@ namespace DPIConfigurator
                                     msgtype = "PONG";
                                     break;
                                 case (byte)Configuration.MSG.GET_BASIC_CONF_ANS:
-                                    Structures.BasicConfigFrame basicconf = (Structures.BasicConfigFrame)Structures.GetStruct<Structures.BasicConfigFrame>(outarr);
+                                    Structures.BasicConfigFrame basicconf = Structures.GetStruct<Structures.BasicConfigFrame>(outarr);
                                     Configuration.mBasicConfig = basicconf.mBasicConfig;
                                     mMainForm.FormRefreshBasicConfiguration();
                                     mMainForm.ShowTransmitOK();
@@ -487,7 +487,7 @@ namespace DPIConfigurator
                                     msgtype = "SET_BASIC_CONF_ANS";
                                     break;
                                 case (byte)Configuration.MSG.GET_DATETIME_ANS:
-                                    Structures.DateTimeFrame datetime = (Structures.DateTimeFrame)Structures.GetStruct<Structures.DateTimeFrame>(outarr);
+                                    Structures.DateTimeFrame datetime = Structures.GetStruct<Structures.DateTimeFrame>(outarr);
                                     Configuration.mDateTime = datetime.mDateTime;
                                     mMainForm.UpdateDpiDateTime(Configuration.mDateTime);
                                     msgtype = "GET_DATETIME_ANS";
@@ -502,7 +502,7 @@ namespace DPIConfigurator
                                         "wyłączoną opcją synchronizacji.", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     break;
                                 case (byte)Configuration.MSG.SERVICE_MODE_ANS:
-                                    Structures.ServiceModeFrame service = (Structures.ServiceModeFrame)Structures.GetStruct<Structures.ServiceModeFrame>(outarr);
+                                    Structures.ServiceModeFrame service = Structures.GetStruct<Structures.ServiceModeFrame>(outarr);
                                     if (service.mServiceModeState == 1)
                                         mMainForm.EnterServiceModeOK();
                                     else if (service.mServiceModeState == 0)
@@ -523,7 +523,7 @@ namespace DPIConfigurator
                                     mReceivedEraseTextsAck = true;
                                     break;
                                 case (byte)Configuration.MSG.READ_TEXTS_ACK:
-                                    Configuration.mDPITextsFrame = (Structures.DPITextsFrame)Structures.GetStruct<Structures.DPITextsFrame>(outarr);
+                                    Configuration.mDPITextsFrame = Structures.GetStruct<Structures.DPITextsFrame>(outarr);
                                     // Texts are loaded through Invoke because this runs on the
                                     // receiver thread, not the form's thread.
                                     mMainForm.Invoke(new Action(() => { mMainForm.LoadTextsToForm(Configuration.mDPITextsFrame.mTexts); }));

@@ -492,7 +492,7 @@ namespace DPIConfigurator
             // The integer product picks the decimal count the same way as for a single duration: 3
             // blinks of 6 quarters is 18, shown as "= 4.5s".
             int lTemp = pBlinkTime * pNumberOfBlinks;
-            double lSingleBlinkDuration = (pBlinkTime * pNumberOfBlinks * (float)0.25);
+            double lSingleBlinkDuration = (pBlinkTime * pNumberOfBlinks * 0.25f);
 
             string lReturnVal = "";
             if (lTemp % 4 == 0) lReturnVal = String.Format("{0:0}", lSingleBlinkDuration);
@@ -548,7 +548,7 @@ namespace DPIConfigurator
             {
                 // The file bytes are mapped straight onto the Config struct. The working copies
                 // are then refreshed from it before the form is redrawn.
-                Configuration.mConfig = (Structures.Config)Structures.GetStruct<Structures.Config>(lData);
+                Configuration.mConfig = Structures.GetStruct<Structures.Config>(lData);
                 Configuration.mBasicConfig = Configuration.mConfig.mBasicConfig;
                 Configuration.mDateTime = Configuration.mConfig.mDateTimeConfig;
                 Configuration.mAdvancedConfig = Configuration.mConfig.mAdvancedConfig;
@@ -759,7 +759,7 @@ namespace DPIConfigurator
             lDateTime.mYear = (ushort)lTempDateTime.Year;
             lDateTime.mMonth = (byte)lTempDateTime.Month;
             lDateTime.mMonthDay = (byte)lTempDateTime.Day;
-            lDateTime.mWeekDay = (byte)((int)lTempDateTime.DayOfWeek);
+            lDateTime.mWeekDay = (byte)lTempDateTime.DayOfWeek;
             lDateTime.mHour = (byte)lTempDateTime.Hour;
             lDateTime.mMin = (byte)lTempDateTime.Minute;
             lDateTime.mSec = (byte)lTempDateTime.Second;

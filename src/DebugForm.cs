@@ -130,24 +130,24 @@ namespace DPIConfigurator
 
 
 
-          public void AddToLog(String @pText)
+          public void AddToLog(String pText)
           {
                if (mDebugInfoQueue != null)
                {
                     lock (mDebugInfoQueue)
                     {
-                         mDebugInfoQueue.Enqueue(@pText);
+                         mDebugInfoQueue.Enqueue(pText);
                     }
                }
           }
 
 
 
-          public void AddTextToLog(String @pText)
+          public void AddTextToLog(String pText)
           {
                this.BeginInvoke(new Action(() =>
                {
-                    this.DebugTextBox.Text += @pText + "\r\n";
+                    this.DebugTextBox.Text += pText + "\r\n";
 
                     // Once the box passes 200 lines, the oldest 50 are dropped, so 201 lines
                     // shrink to 151.

@@ -230,7 +230,7 @@ namespace DPIConfigurator
               mProgressForm.SetFormText("Postęp wymiany firmware'u");
             
             if (mProgressForm != null) 
-              mProgressForm.SetFormMaxProgressVal((ushort)(mFirmwareSize/128));
+              mProgressForm.SetFormMaxProgressVal(mFirmwareSize/128);
 
             if (mAbort)
               return;

@@ -117,7 +117,7 @@ namespace DPIConfigurator
                 // 0 leave the bar unchanged.
                 if (mConfigWriter.mLineConfigurationState == 1 || mConfigWriter.mLineConfigurationState == 3)
                 {
-                    mProgressForm.SetFormProgress((byte)(mConfigWriter.mCurrentPacketNo + 1));
+                    mProgressForm.SetFormProgress(mConfigWriter.mCurrentPacketNo + 1);
                 }
             }
 

@@ -17,21 +17,21 @@ namespace DPIConfigurator
           private System.Windows.Forms.Label HardwareVersionLbl;
           public Boolean mAllowQuit;
 
-          public ProgramInfo(String @pApplicationVersion, DPIConfigurator @pMainForm)
+          public ProgramInfo(String pApplicationVersion, DPIConfigurator pMainForm)
           {
                InitializeComponent();
 
-               Icon = @pMainForm.Icon;
-               ProgramVersionLbl.Text = @pApplicationVersion;
+               Icon = pMainForm.Icon;
+               ProgramVersionLbl.Text = pApplicationVersion;
                PassVersionInfo(Configuration.mFirmwareVer, Configuration.mHardwareVer);
           }
 
 
 
-          public void PassVersionInfo(String @pFirmwareVer, String @pHardwareVer)
+          public void PassVersionInfo(String pFirmwareVer, String pHardwareVer)
           {
-               FirmwareVersionLbl.Text = @pFirmwareVer;
-               HardwareVersionLbl.Text = @pHardwareVer;
+               FirmwareVersionLbl.Text = pFirmwareVer;
+               HardwareVersionLbl.Text = pHardwareVer;
           }
 
 

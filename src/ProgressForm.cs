@@ -20,7 +20,7 @@ namespace DPIConfigurator
           /// The form has no abort or close logic of its own. Both the button click and window
           /// closing go to the caller's handlers.
           /// </summary>
-          public ProgressForm(EventHandler @pAbortClickEventHandler, FormClosingEventHandler @pCloseClickEventHandler)
+          public ProgressForm(EventHandler pAbortClickEventHandler, FormClosingEventHandler pCloseClickEventHandler)
           {
                InitializeComponent();
 
@@ -30,7 +30,7 @@ namespace DPIConfigurator
 
 
 
-          public void SetFormMaxProgressVal(Int32 @pVal)
+          public void SetFormMaxProgressVal(Int32 pVal)
 
           {
                // Each setter is silently dropped until the handle exists, i.e. before the first
@@ -41,7 +41,7 @@ namespace DPIConfigurator
                     {
                          // Lowering Maximum below the current Value makes the ProgressBar pull
                          // Value down to the new Maximum.
-                         ProgressBar.Maximum = @pVal;
+                         ProgressBar.Maximum = pVal;
                          // The title reads like "mTitle (40 z 255)", using the current value and
                          // maximum.
                          this.Text = mTitle + " (" + ProgressBar.Value + " z " + ProgressBar.Maximum + ")";
@@ -51,7 +51,7 @@ namespace DPIConfigurator
 
 
 
-          public void SetFormText(String @pText)
+          public void SetFormText(String pText)
           {
                if (this.IsHandleCreated)
                {
@@ -67,20 +67,20 @@ namespace DPIConfigurator
 
 
 
-          public void SetFormProgress(Int32 @pProgressVal)
+          public void SetFormProgress(Int32 pProgressVal)
           {
                if (this.IsHandleCreated)
                {
                     this.BeginInvoke(new Action(() =>
                     {
                          // Only the upper bound is clamped: 300 with Maximum 255 shows 255.
-                         if (@pProgressVal > ProgressBar.Maximum)
+                         if (pProgressVal > ProgressBar.Maximum)
                          {
                               ProgressBar.Value = ProgressBar.Maximum;
                          }
                          else
                          {
-                              ProgressBar.Value = @pProgressVal;
+                              ProgressBar.Value = pProgressVal;
                          }
                          this.Text = mTitle + " (" + ProgressBar.Value + " z " + ProgressBar.Maximum + ")";
                     }));
@@ -89,13 +89,13 @@ namespace DPIConfigurator
 
 
 
-          public void SetProgressBarColor(Int32 @pColor)
+          public void SetProgressBarColor(Int32 pColor)
           {
                if (this.IsHandleCreated)
                {
                     this.BeginInvoke(new Action(() =>
                     {
-                         ProgressBarColor.SetState(ProgressBar, @pColor);
+                         ProgressBarColor.SetState(ProgressBar, pColor);
                     }));
                }
           }
@@ -222,9 +222,9 @@ namespace DPIConfigurator
           /// Reading Handle creates the window handle if it does not exist yet. SetProgressBarColor
           /// therefore calls this on the UI thread, after its own handle check.
           /// </summary>
-          public static void SetState(this ProgressBar @pBar, Int32 @state)
+          public static void SetState(this ProgressBar pBar, Int32 state)
           {
-               SendMessage(@pBar.Handle, 1040, (IntPtr)state, IntPtr.Zero);
+               SendMessage(pBar.Handle, 1040, (IntPtr)state, IntPtr.Zero);
           }
      }
 }

@@ -92,9 +92,9 @@ namespace DPIConfigurator.IP
 
 
 
-          public IPConfigurator(DPIConfigurator @pMainForm, String @pDPIAddress, UInt16 @pCommunicationPort)
+          public IPConfigurator(DPIConfigurator pMainForm, String pDPIAddress, UInt16 pCommunicationPort)
           {
-               mMainForm = @pMainForm;
+               mMainForm = pMainForm;
                mBackgroundWorker = new BackgroundWorker();
                // Stop cancels a reply wait that is still running.
                mBackgroundWorker.WorkerSupportsCancellation = true;
@@ -105,11 +105,11 @@ namespace DPIConfigurator.IP
                Boolean lReturnValue = false;
                IPAddress lBufAddress;
 
-               lReturnValue = IPAddress.TryParse(@pDPIAddress, out lBufAddress);
+               lReturnValue = IPAddress.TryParse(pDPIAddress, out lBufAddress);
                lInvalidIpAddress = !lReturnValue;
 
                // Port 0 counts as invalid.
-               if (@pCommunicationPort == 0)
+               if (pCommunicationPort == 0)
                {
                     lInvalidPort = true;
                     lReturnValue = false;
@@ -117,13 +117,13 @@ namespace DPIConfigurator.IP
 
                if (lReturnValue == false)
                {
-                    Log.AddToDebugLog("Setting default IP address " + @pDPIAddress + ", on port " + @pCommunicationPort.ToString() + " FAILED");
+                    Log.AddToDebugLog("Setting default IP address " + pDPIAddress + ", on port " + pCommunicationPort.ToString() + " FAILED");
                     mMainForm.ShowIPConfigurationError(lInvalidIpAddress, lInvalidPort);
                }
                else
                {
-                    Log.AddToDebugLog("Setting default IP address " + @pDPIAddress + ", on port " + @pCommunicationPort.ToString() + " ok");
-                    mIP = new IPFunctionality(this, lBufAddress, @pCommunicationPort);
+                    Log.AddToDebugLog("Setting default IP address " + pDPIAddress + ", on port " + pCommunicationPort.ToString() + " ok");
+                    mIP = new IPFunctionality(this, lBufAddress, pCommunicationPort);
                }
 
                // The sending thread starts even when the address was rejected.
@@ -137,7 +137,7 @@ namespace DPIConfigurator.IP
           /// The AwaitReply
           /// </summary>
           /// <param name="pFrameID">The pFrameID<see cref="uint"/></param>
-          private void AwaitReply(UInt32 @pFrameID)
+          private void AwaitReply(UInt32 pFrameID)
           {
                // 250 polls of 10 ms give a reply window of about 2.5 s.
                for (Int32 i = 0; i < 250; i++)
@@ -150,7 +150,7 @@ namespace DPIConfigurator.IP
                     }
 
                     // Any reply carrying this frame ID ends the wait, whatever its sub-command.
-                    if (m_LastResponseFrameID == @pFrameID)
+                    if (m_LastResponseFrameID == pFrameID)
                     {
                          mReplyReceived = true;
                          return;
@@ -166,11 +166,11 @@ namespace DPIConfigurator.IP
           /// The AddToQueue
           /// </summary>
           /// <param name="pCmd">The pCmd<see cref="byte"/></param>
-          public void AddToQueue(byte @pCmd)
+          public void AddToQueue(byte pCmd)
           {
                lock (mSendingQueue)
                {
-                    mSendingQueue.Enqueue(@pCmd);
+                    mSendingQueue.Enqueue(pCmd);
                }
           }
 
@@ -219,7 +219,7 @@ namespace DPIConfigurator.IP
           /// </summary>
           /// <param name="pDPIAddress">The pDPIAddress<see cref="string"/></param>
           /// <param name="pCommunicationPort">The pCommunicationPort<see cref="string"/></param>
-          public Int32 ReloadAddress(String @pDPIAddress, String @pCommunicationPort)
+          public Int32 ReloadAddress(String pDPIAddress, String pCommunicationPort)
           {
                // Returns -1 with no network, -2 for a bad address or port, and 0 when mIP is
                // created here. Otherwise it returns whatever ReloadIP returns.
@@ -233,10 +233,10 @@ namespace DPIConfigurator.IP
                Boolean lInvalidIpAddress = false;
                Boolean lInvalidPort = false;
 
-               lInvalidIpAddress = !IPAddress.TryParse(@pDPIAddress, out lBufAddress);
+               lInvalidIpAddress = !IPAddress.TryParse(pDPIAddress, out lBufAddress);
 
                UInt16 lBufPort = 0;
-               lInvalidPort = !UInt16.TryParse(@pCommunicationPort, out lBufPort);
+               lInvalidPort = !UInt16.TryParse(pCommunicationPort, out lBufPort);
 
                // "0" parses successfully but is rejected, the same rule as in the constructor.
                if ((lBufPort == 0) && (lInvalidPort == false))
@@ -259,7 +259,7 @@ namespace DPIConfigurator.IP
                return mIP.ReloadIP(lBufAddress, lBufPort);
           }
 
-          private void BackgroundWorkerFinished(Object @sender, RunWorkerCompletedEventArgs @e)
+          private void BackgroundWorkerFinished(Object sender, RunWorkerCompletedEventArgs e)
           {
                // RunBackgroundWorker attaches a fresh lambda for every frame. Without detaching
                // here, later runs would also wait on older frame IDs and this handler would fire
@@ -288,7 +288,7 @@ namespace DPIConfigurator.IP
           /// The RunBackgroundWorker
           /// </summary>
           /// <param name="pFrameID">The pFrameID<see cref="uint"/></param>
-          private void RunBackgroundWorker(uint @pFrameID)
+          private void RunBackgroundWorker(uint pFrameID)
           {
                mReplyReceived = false;
 
@@ -349,14 +349,14 @@ namespace DPIConfigurator.IP
           /// The SendMessageAndWaitForReply
           /// </summary>
           /// <param name="pCmd">The pCmd<see cref="byte"/></param>
-          private void SendMessageAndWaitForReply(byte @pCmd)
+          private void SendMessageAndWaitForReply(byte pCmd)
           {
                // Cleared before the frame is built. It is set back below when no reply is awaited,
                // or in BackgroundWorkerFinished.
                mAllowNext = false;
 
                Boolean lNeedReply = true;
-               Configuration.CMD lMsgType = (Configuration.CMD)@pCmd;
+               Configuration.CMD lMsgType = (Configuration.CMD)pCmd;
 
                // ReceiveDatagram checks for the same start identifier, 0x69, on replies.
                // mFrameSize stays 0 for commands without a payload.
@@ -540,20 +540,20 @@ namespace DPIConfigurator.IP
           /// The ReceiveDatagram
           /// </summary>
           /// <param name="pDatagram">The pDatagram<see cref="byte[]"/></param>
-          public void ReceiveDatagram(byte[] @pDatagram)
+          public void ReceiveDatagram(byte[] pDatagram)
           {
                Structures.IPFrame lReceiveStruct = new Structures.IPFrame();
                UInt16 lStructSize = (ushort)Marshal.SizeOf(lReceiveStruct);
 
                // The shortest accepted datagram is the marshalled header plus 2 CRC bytes.
-               if (@pDatagram.Length < (lStructSize + 2))
+               if (pDatagram.Length < (lStructSize + 2))
                {
                     Log.AddToDebugLog("IPConfigurator: received datagram but it's length is too short");
                     return;
                }
 
-               UInt16 lBufCRC16 = (ushort)(@pDatagram[@pDatagram.Length - 2] | (@pDatagram[@pDatagram.Length - 1] << 8));
-               UInt16 lCalculatedCRC16 = CRC.CountCRC16(@pDatagram, (uint)(@pDatagram.Length - 2));
+               UInt16 lBufCRC16 = (ushort)(pDatagram[pDatagram.Length - 2] | (pDatagram[pDatagram.Length - 1] << 8));
+               UInt16 lCalculatedCRC16 = CRC.CountCRC16(pDatagram, (uint)(pDatagram.Length - 2));
 
                if (lCalculatedCRC16 != lBufCRC16)
                {
@@ -562,9 +562,9 @@ namespace DPIConfigurator.IP
                }
 
                byte[] lStructBuffer = new byte[lStructSize];
-               Buffer.BlockCopy(@pDatagram, 0, lStructBuffer, 0, lStructBuffer.Length);
+               Buffer.BlockCopy(pDatagram, 0, lStructBuffer, 0, lStructBuffer.Length);
 
-               lReceiveStruct = (Structures.IPFrame)Structures.GetStruct<Structures.IPFrame>(lStructBuffer);
+               lReceiveStruct = Structures.GetStruct<Structures.IPFrame>(lStructBuffer);
 
                // These checks run before m_LastResponseFrameID is set, so a datagram failing the
                // length, CRC, start identifier or reply-type check never ends a wait.
@@ -595,7 +595,7 @@ namespace DPIConfigurator.IP
 
                     try
                     {
-                         Buffer.BlockCopy(@pDatagram, lStructSize, lPayloadBuffer, 0, lPayloadBuffer.Length);
+                         Buffer.BlockCopy(pDatagram, lStructSize, lPayloadBuffer, 0, lPayloadBuffer.Length);
                     }
                     catch
                     {
@@ -614,7 +614,7 @@ namespace DPIConfigurator.IP
                          {
                               return;
                          }
-                         var lPing = (PingStruct)GetStruct<PingStruct>(lPayloadBuffer);
+                         var lPing = GetStruct<PingStruct>(lPayloadBuffer);
 
                          Configuration.mFirmwareVer = Encoding.ASCII.GetString(lPing.mFirmwareVersion);
                          Configuration.mHardwareVer = Encoding.ASCII.GetString(lPing.mHardwareVersion);
@@ -625,7 +625,7 @@ namespace DPIConfigurator.IP
                          {
                               return;
                          }
-                         var lBasicConfig = (Structures.BasicConfig)GetStruct<Structures.BasicConfig>(lPayloadBuffer);
+                         var lBasicConfig = GetStruct<Structures.BasicConfig>(lPayloadBuffer);
                          Configuration.mBasicConfig = lBasicConfig;
                          mMainForm.FormRefreshBasicConfiguration();
                          mMainForm.ShowTransmitOK();
@@ -638,7 +638,7 @@ namespace DPIConfigurator.IP
                          {
                               return;
                          }
-                         var lDateTime = (Structures.DateTime)GetStruct<Structures.DateTime>(lPayloadBuffer);
+                         var lDateTime = GetStruct<Structures.DateTime>(lPayloadBuffer);
                          Configuration.mDateTime = lDateTime;
                          mMainForm.UpdateDpiDateTime(Configuration.mDateTime);
                          break;
@@ -656,7 +656,7 @@ namespace DPIConfigurator.IP
                          {
                               return;
                          }
-                         var lServMode = (Structures.ServiceModeStruct)GetStruct<Structures.ServiceModeStruct>(lPayloadBuffer);
+                         var lServMode = GetStruct<Structures.ServiceModeStruct>(lPayloadBuffer);
                          // Service mode states other than 1 and 0 are ignored.
                          if (lServMode.mServiceModeState == 1)
                          {
@@ -680,7 +680,7 @@ namespace DPIConfigurator.IP
                          {
                               return;
                          }
-                         var lStatusStruct = (Structures.DPITextsStruct)GetStruct<Structures.DPITextsStruct>(lPayloadBuffer);
+                         var lStatusStruct = GetStruct<Structures.DPITextsStruct>(lPayloadBuffer);
                          // Invoke, not BeginInvoke, so this thread waits until the form has loaded
                          // the texts.
                          this.mMainForm.Invoke(new Action(() =>
@@ -701,9 +701,9 @@ namespace DPIConfigurator.IP
           /// Returns false, and logs the type name, when the payload is shorter than T's marshalled
           /// size.
           /// </summary>
-          private static bool PayloadFits<T>(byte[] @pPayload)
+          private static bool PayloadFits<T>(byte[] pPayload)
           {
-               if (@pPayload.Length >= Marshal.SizeOf(typeof(T)))
+               if (pPayload.Length >= Marshal.SizeOf(typeof(T)))
                {
                     return true;
                }
