@@ -314,7 +314,7 @@ namespace DPIConfigurator
             // The open dialog is shared with firmware update, so the name, extension and filter
             // are reset on every use.
             OpenFileDialog.FileName = FileManager.mDefConfigFileName;
-            OpenFileDialog.DefaultExt = "dpi";
+            OpenFileDialog.DefaultExt = DEFAULT_CONFIG_EXT;
             OpenFileDialog.Filter = "Pliki DPI (*.dpi)|*.dpi|Wszystkie pliki (*.*)|*.*";
             OpenFileDialog.ShowDialog();
         }

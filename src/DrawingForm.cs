@@ -51,7 +51,7 @@ namespace DPIConfigurator
 
                     lPanel.MouseMove += new MouseEventHandler(LedMouseEnter);
                     lPanel.MouseDown += new MouseEventHandler(SingleLedClickEvent);
-                    lPanel.BackColor = Color.Black;
+                    lPanel.BackColor = OFF_COLOR;
                     lPanel.BorderStyle = BorderStyle.FixedSingle;
                     // Names are 1-based "LED<row>,<column>", e.g. "LED1,64". GetBuffer and
                     // DrawTextOnLeds parse them, so this format must stay.
@@ -229,11 +229,11 @@ namespace DPIConfigurator
                 Color lPixelClr = pText.GetPixel(lLed.X, lLed.Y);
                 if (lPixelClr.A == 0)
                 {
-                    lPanel.BackColor = Color.Black;
+                    lPanel.BackColor = OFF_COLOR;
                 }
                 else
                 {
-                    lPanel.BackColor = Color.Red;
+                    lPanel.BackColor = ON_COLOR;
                 }
             }
         }

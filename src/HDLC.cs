@@ -39,12 +39,12 @@ namespace DPIConfigurator
             {
                 // Each reserved byte grows the output by one and is sent as 0x7D then the byte XOR
                 // 0x20, so 0x03 becomes 0x7D 0x23.
-                if (msg[i] == 0x02 || msg[i] == 0x03 || msg[i] == 0x7D)
+                if (msg[i] == START_SEQ || msg[i] == END_SEQ || msg[i] == MASK_ESCAPE)
                 {
                     data_arr = new byte[al.Length + 1];
                     al.CopyTo(data_arr, 0);
-                    data_arr[size_index++] = 0x7D;
-                    data_arr[size_index++] = (byte)(msg[i] ^ 0x20);
+                    data_arr[size_index++] = MASK_ESCAPE;
+                    data_arr[size_index++] = (byte)(msg[i] ^ MASK_CHAR);
                     al = data_arr;
                 }
                 else
@@ -53,8 +53,8 @@ namespace DPIConfigurator
                 }
             }
             // Delimiters are set after escaping, so the 0x02 and 0x03 at the ends stay unescaped.
-            al[0] = 0x02;
-            al[al.Length - 1] = 0x03;
+            al[0] = START_SEQ;
+            al[al.Length - 1] = END_SEQ;
             return al;
         }
         /// <summary>
@@ -72,7 +72,7 @@ namespace DPIConfigurator
             {
                 if (escapechar_flag == false)
                 {
-                    if (ret_arr[i] == 0x7D)
+                    if (ret_arr[i] == MASK_ESCAPE)
                     {
                         escapechar_flag = true;
                     }
@@ -83,7 +83,7 @@ namespace DPIConfigurator
                 }
                 else //escapechar_flag == true
                 {
-                    ret_arr[index++] = (byte)(ret_arr[i] ^ 0x20);
+                    ret_arr[index++] = (byte)(ret_arr[i] ^ MASK_CHAR);
                     escapechar_flag = false;
                 }
 

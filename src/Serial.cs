@@ -188,7 +188,7 @@ namespace DPIConfigurator
                                 {
                                     switch (currByte)
                                     {
-                                        case 0x02:
+                                        case HDLC.START_SEQ:
                                             // A new 0x02 inside an open frame discards the partial
                                             // frame and starts again.
                                             if (mIsFrameOpen)
@@ -201,7 +201,7 @@ namespace DPIConfigurator
                                             mRXFramePos = 0;
                                             mRXFrame[mRXFramePos++] = currByte;
                                             break;
-                                        case 0x03:
+                                        case HDLC.END_SEQ:
                                             // An end byte outside an open frame, such as one after
                                             // an overflow, is ignored like other stray bytes.
                                             if (!mIsFrameOpen)
