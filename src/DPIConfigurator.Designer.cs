@@ -58,7 +58,7 @@ namespace DPIConfigurator
         private System.Windows.Forms.Panel DateTimePanel;
         private System.Windows.Forms.DateTimePicker ActualSystemTimeDatePicker;
         private System.Windows.Forms.Label ActualSystemTimeLabel;
-        private System.Windows.Forms.DateTimePicker ActualDMIDateTimePicker;
+        private System.Windows.Forms.DateTimePicker ActualDPIDateTimePicker;
         private System.Windows.Forms.Label ActualDPITime;
         private System.Windows.Forms.GroupBox DateTimeSourceSelectorGroup;
         private System.Windows.Forms.RadioButton ManualRadioButton;

@@ -84,7 +84,7 @@ namespace DPIConfigurator
             this.SystemRadioButton = new System.Windows.Forms.RadioButton();
             this.ManualDateTimePicker = new System.Windows.Forms.DateTimePicker();
             this.ManualDateTimeLabel = new System.Windows.Forms.Label();
-            this.ActualDMIDateTimePicker = new System.Windows.Forms.DateTimePicker();
+            this.ActualDPIDateTimePicker = new System.Windows.Forms.DateTimePicker();
             this.ActualDPITime = new System.Windows.Forms.Label();
             this.ActualSystemTimeLabel = new System.Windows.Forms.Label();
             this.ActualSystemTimeDatePicker = new System.Windows.Forms.DateTimePicker();
@@ -946,7 +946,7 @@ namespace DPIConfigurator
             this.DateTimePanel.Controls.Add(this.DateTimeSourceSelectorGroup);
             this.DateTimePanel.Controls.Add(this.ManualDateTimePicker);
             this.DateTimePanel.Controls.Add(this.ManualDateTimeLabel);
-            this.DateTimePanel.Controls.Add(this.ActualDMIDateTimePicker);
+            this.DateTimePanel.Controls.Add(this.ActualDPIDateTimePicker);
             this.DateTimePanel.Controls.Add(this.ActualDPITime);
             this.DateTimePanel.Controls.Add(this.ActualSystemTimeLabel);
             this.DateTimePanel.Controls.Add(this.ActualSystemTimeDatePicker);
@@ -1064,14 +1064,14 @@ namespace DPIConfigurator
             this.ManualDateTimeLabel.TabIndex = 4;
             this.ManualDateTimeLabel.Text = "Ustawienie ręczne:";
             // 
-            // ActualDMIDateTimePicker
+            // ActualDPIDateTimePicker
             // 
-            this.ActualDMIDateTimePicker.CustomFormat = "yyyy-MM-dd          HH:mm:ss";
-            this.ActualDMIDateTimePicker.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.ActualDMIDateTimePicker.Location = new System.Drawing.Point(228, 191);
-            this.ActualDMIDateTimePicker.Name = "ActualDMIDateTimePicker";
-            this.ActualDMIDateTimePicker.Size = new System.Drawing.Size(175, 20);
-            this.ActualDMIDateTimePicker.TabIndex = 3;
+            this.ActualDPIDateTimePicker.CustomFormat = "yyyy-MM-dd          HH:mm:ss";
+            this.ActualDPIDateTimePicker.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.ActualDPIDateTimePicker.Location = new System.Drawing.Point(228, 191);
+            this.ActualDPIDateTimePicker.Name = "ActualDPIDateTimePicker";
+            this.ActualDPIDateTimePicker.Size = new System.Drawing.Size(175, 20);
+            this.ActualDPIDateTimePicker.TabIndex = 3;
             // 
             // ActualDPITime
             // 

@@ -132,17 +132,17 @@ namespace DPIConfigurator
                 {
                     IPAddress lDPIAddress;
 
-                    bool lDPIIPValid = false, lPCIPsValid = false;
+                    bool lDPIIPInvalid = false, lPCIPsInvalid = false;
                     // The flag is true when the text does not parse as an address, and a true flag
                     // leads to ShowIPConfigurationError below.
-                    lDPIIPValid = IPAddress.TryParse(DestIPAddressTextBox.Text, out lDPIAddress) == false;
+                    lDPIIPInvalid = IPAddress.TryParse(DestIPAddressTextBox.Text, out lDPIAddress) == false;
 
                     // The port is fixed here and cannot be set from the form.
                     UInt16 lDevicePort = 4000;
 
-                    if (lDPIIPValid || lPCIPsValid)
+                    if (lDPIIPInvalid || lPCIPsInvalid)
                     {
-                        ShowIPConfigurationError(lDPIIPValid, lPCIPsValid);
+                        ShowIPConfigurationError(lDPIIPInvalid, lPCIPsInvalid);
                     }
                     else
                     {

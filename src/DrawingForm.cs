@@ -49,7 +49,7 @@ namespace DPIConfigurator
                     lPanel.Padding = new Padding(0, 0, 0, 0);
                     lPanel.Margin = new Padding(0, 0, 0, 0);
 
-                    lPanel.MouseMove += new MouseEventHandler(LedMouseEnter);
+                    lPanel.MouseMove += new MouseEventHandler(LedMouseMove);
                     lPanel.MouseDown += new MouseEventHandler(SingleLedClickEvent);
                     lPanel.BackColor = OFF_COLOR;
                     lPanel.BorderStyle = BorderStyle.FixedSingle;
@@ -147,7 +147,7 @@ namespace DPIConfigurator
         /// mouse capture. The LED under the cursor is therefore found by hit-testing LedPanel
         /// rather than taken from sender.
         /// </summary>
-        private void LedMouseEnter(object sender, MouseEventArgs e)
+        private void LedMouseMove(object sender, MouseEventArgs e)
         {
             Point lPoint = Cursor.Position;
 
@@ -220,9 +220,9 @@ namespace DPIConfigurator
                 // The part before the comma is the row and the part after it is the column, so x
                 // takes the column.
                 string lStr = lPanel.Name.Replace("LED", "");
-                string lStrC = lStr.Substring(0, lStr.LastIndexOf(','));
-                string lStrR = lStr.Substring(lStr.LastIndexOf(',') + 1);
-                Point lLed = new Point(Convert.ToInt32(lStrR) - 1, Convert.ToInt32(lStrC) - 1);
+                string lStrRow = lStr.Substring(0, lStr.LastIndexOf(','));
+                string lStrColumn = lStr.Substring(lStr.LastIndexOf(',') + 1);
+                Point lLed = new Point(Convert.ToInt32(lStrColumn) - 1, Convert.ToInt32(lStrRow) - 1);
 
                 // Only alpha is tested. The bitmap starts transparent, so the brush colour does
                 // not matter, and antialiased edge pixels also light.
@@ -284,8 +284,7 @@ namespace DPIConfigurator
 
         /// <summary>
         /// Packs the grid into 128 bytes: 16 rows of 64 LEDs, 8 bytes per row, with the leftmost
-        /// LED of each byte in bit 7. Names are "LED&lt;row&gt;,&lt;column&gt;", so lRow here holds
-        /// the column and lColumn holds the row.
+        /// LED of each byte in bit 7. Names are "LED&lt;row&gt;,&lt;column&gt;".
         /// </summary>
         public byte[] GetBuffer()
         {
@@ -294,26 +293,26 @@ namespace DPIConfigurator
             foreach (Control lCtrl in LedPanel.Controls)
             {
                 string lStr = lCtrl.Name.Replace("LED", "");
-                string lStrC = lStr.Substring(0, lStr.LastIndexOf(','));
-                string lStrR = lStr.Substring(lStr.LastIndexOf(',') + 1);
-                int lRow = Convert.ToInt32(lStrR);
-                int lColumn = Convert.ToInt32(lStrC);
+                string lStrRow = lStr.Substring(0, lStr.LastIndexOf(','));
+                string lStrColumn = lStr.Substring(lStr.LastIndexOf(',') + 1);
+                int lColumn = Convert.ToInt32(lStrColumn);
+                int lRow = Convert.ToInt32(lStrRow);
 
                 // Example: "LED3,10" gives (10-1) + (3-1)*64 = 137. That is byte 137/8 = 17 and
                 // bit 7 - 9%8 = 6, so the byte gets 0x40.
-                int lBufIndex = lRow - 1 + ((lColumn - 1) * 64);
+                int lBufIndex = lColumn - 1 + ((lRow - 1) * 64);
                 lBufIndex /= 8;
 
                 // Lit state lives only in BackColor, so any colour other than ON_COLOR counts as
                 // off.
                 if (lCtrl.BackColor == ON_COLOR)
                 {
-                    if (lColumn > 7)
+                    if (lRow > 7)
                     {
-                        lColumn -= 8;
+                        lRow -= 8;
                     }
 
-                    lBufToSend[lBufIndex] |= (byte)(1 << (7 - ((lRow - 1) % 8)));
+                    lBufToSend[lBufIndex] |= (byte)(1 << (7 - ((lColumn - 1) % 8)));
                 }
             }
 

@@ -22,40 +22,40 @@ namespace DPIConfigurator
             // payload the unescaped frame is 10 bytes.
             byte[] msg = new byte[pMsg.Length + 6];
             Buffer.BlockCopy(pMsg, 0, msg, 3, pMsg.Length);
-            byte[] al = new byte[msg.Length];
+            byte[] frame = new byte[msg.Length];
             byte[] data_arr;
-            msg.CopyTo(al, 0x00);
-            al[1] = (byte)(pMsg.Length);
-            al[2] = (byte)((pMsg.Length) >> 8);
+            msg.CopyTo(frame, 0x00);
+            frame[1] = (byte)(pMsg.Length);
+            frame[2] = (byte)((pMsg.Length) >> 8);
             // The CRC covers the length bytes and payload only, so the start byte and the trailing
             // CRC and end slots are left out.
-            byte[] tmp_arr = new byte[al.Length - 4];
-            Buffer.BlockCopy(al, 1, tmp_arr, 0, al.Length - 4);
+            byte[] tmp_arr = new byte[frame.Length - 4];
+            Buffer.BlockCopy(frame, 1, tmp_arr, 0, frame.Length - 4);
             UInt16 crc = CRC.CountCRC16(tmp_arr, (UInt32)tmp_arr.Length);
-            al[al.Length - 3] = (byte)crc;
-            al[al.Length - 2] = (byte)(crc >> 8);
-            al.CopyTo(msg, 0);
+            frame[frame.Length - 3] = (byte)crc;
+            frame[frame.Length - 2] = (byte)(crc >> 8);
+            frame.CopyTo(msg, 0);
             for (int i = 0; i < msg.Length; i++)
             {
                 // Each reserved byte grows the output by one and is sent as 0x7D then the byte XOR
                 // 0x20, so 0x03 becomes 0x7D 0x23.
                 if (msg[i] == START_SEQ || msg[i] == END_SEQ || msg[i] == MASK_ESCAPE)
                 {
-                    data_arr = new byte[al.Length + 1];
-                    al.CopyTo(data_arr, 0);
+                    data_arr = new byte[frame.Length + 1];
+                    frame.CopyTo(data_arr, 0);
                     data_arr[size_index++] = MASK_ESCAPE;
                     data_arr[size_index++] = (byte)(msg[i] ^ MASK_CHAR);
-                    al = data_arr;
+                    frame = data_arr;
                 }
                 else
                 {
-                    al[size_index++] = msg[i];
+                    frame[size_index++] = msg[i];
                 }
             }
             // Delimiters are set after escaping, so the 0x02 and 0x03 at the ends stay unescaped.
-            al[0] = START_SEQ;
-            al[al.Length - 1] = END_SEQ;
-            return al;
+            frame[0] = START_SEQ;
+            frame[frame.Length - 1] = END_SEQ;
+            return frame;
         }
         /// <summary>
         /// Takes a frame with delimiters already removed. Returns the decoded byte count;

@@ -170,7 +170,7 @@ namespace DPIConfigurator.Tests
 
             mWindow.Click("DateTimeReadButton");
             mDevice.WaitFor("GET_DATETIME 2031-05-17");
-            mWindow.WaitUntil(() => Math.Abs((mWindow.Find<DateTimePicker>("ActualDMIDateTimePicker").Value - lLocal).TotalSeconds) < 5);
+            mWindow.WaitUntil(() => Math.Abs((mWindow.Find<DateTimePicker>("ActualDPIDateTimePicker").Value - lLocal).TotalSeconds) < 5);
         }
 
         [Fact]
