@@ -97,7 +97,7 @@ namespace DPIConfigurator
         /// </summary>
         public void SendMsg(byte pCmd)
         {
-            bool dir_display = true;
+            bool logSentMsg = true;
 
             mAllowNext = false;
 
@@ -283,7 +283,7 @@ namespace DPIConfigurator
 
                         // The final "sent" log line is skipped because each text already logged
                         // its own send.
-                        dir_display = false;
+                        logSentMsg = false;
                     }
 
                     break;
@@ -316,7 +316,7 @@ namespace DPIConfigurator
                     break;
             }
             
-            if(dir_display)
+            if(logSentMsg)
                 Log.AddToDebugLog("Sent msg from queue: " + msgtype);
         }
 
@@ -414,9 +414,7 @@ namespace DPIConfigurator
 
         private byte[] GenerateHdlcFrame(object pObject)
         {
-            byte[] serialized_arr = Structures.GetBytes(pObject);
-            byte[] ret_arr = HDLC.EncodeFrame(serialized_arr);
-            return ret_arr;
+            return HDLC.EncodeFrame(Structures.GetBytes(pObject));
         }
 
         /// <summary>
@@ -578,9 +576,9 @@ namespace DPIConfigurator
                 {
                     if (this.mRecvMsgQueue.Count > 0)
                     {
-                        byte[] msgtment = (byte[])this.mRecvMsgQueue.Dequeue();
-                        GetMessage(msgtment);
-                        Log.AddToDebugLog("Got msg from queue: " + System.Convert.ToString(msgtment));
+                        byte[] receivedMsg = (byte[])this.mRecvMsgQueue.Dequeue();
+                        GetMessage(receivedMsg);
+                        Log.AddToDebugLog("Got msg from queue: " + System.Convert.ToString(receivedMsg));
                         // Loops again with no sleep so queued frames are drained one after
                         // another.
                         continue;
@@ -600,8 +598,8 @@ namespace DPIConfigurator
                     // stays locked while SendMsg runs.
                     if (this.mSendMsgQueue.Count > 0 && this.mAllowNext)
                     {
-                        byte cmdtment = (byte)this.mSendMsgQueue.Dequeue();
-                        SendMsg(cmdtment);
+                        byte queuedCmd = (byte)this.mSendMsgQueue.Dequeue();
+                        SendMsg(queuedCmd);
                         continue;
                     }
                 }

@@ -122,9 +122,7 @@ namespace DPIConfigurator
             // called from other threads.
             this.Invoke(new Action(() =>
             {
-                int lTimeAreaIter = 0;
-                lTimeAreaIter = TimeAreaComboBox.SelectedIndex;
-                Configuration.mBasicConfig.SetTimeZone((byte)lTimeAreaIter);
+                Configuration.mBasicConfig.SetTimeZone((byte)TimeAreaComboBox.SelectedIndex);
 
             }));
             Configuration.mBasicConfig.SetWorkWithPhoto(WorkOnPhotoCheckBox.Checked);
@@ -786,7 +784,7 @@ namespace DPIConfigurator
                     pDateTime.mHour, pDateTime.mMin, pDateTime.mSec);
                 // Device time is UTC and is shown converted to local time.
                 DateTime lDateToDisp = TimeZoneInfo.ConvertTimeFromUtc(lDateTimeLocal, TimeZoneInfo.Local);
-                ActualDMIDateTimePicker.Value = lDateToDisp;
+                ActualDPIDateTimePicker.Value = lDateToDisp;
             }));
         }
 

@@ -193,8 +193,7 @@ namespace DPIConfigurator
             mDebugForm.Height = height;
             mDebugForm.Width = width;
 
-            Point location = new Point();
-            location = this.Location;
+            Point location = this.Location;
             location.X += this.Width + 10;
             mDebugForm.Location = location;
 		}
@@ -212,8 +211,7 @@ namespace DPIConfigurator
                 // value the user is editing on other tabs is left alone.
                 if (PagesControl.SelectedTab == DatePage)
                 {
-                    DateTime dateTime = DateTime.Now;
-                    ActualSystemTimeDatePicker.Value = dateTime;
+                    ActualSystemTimeDatePicker.Value = DateTime.Now;
                 }
             }));
         }

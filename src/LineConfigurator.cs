@@ -245,12 +245,10 @@ namespace DPIConfigurator
         {
             // The output is one byte longer than the input; the CRC is computed over the whole new
             // buffer, whose last byte is still zero at that point, then stored in that byte.
-            byte checksum = 0;
             byte[] command = new byte[pCommand.Length + 1];
             Buffer.BlockCopy(pCommand, 0, command, 0, pCommand.Length);
             
-            checksum = CRC.DwaCalculateCRC(command);
-            command[command.Length-1] = checksum;
+            command[command.Length-1] = CRC.DwaCalculateCRC(command);
 
 
             return command;
@@ -512,9 +510,7 @@ namespace DPIConfigurator
 
         private byte[] GenerateHdlcFrame(object pObject)
         {
-            byte[] data = Structures.GetBytes(pObject);
-            byte[] encodedDataFrame = HDLC.EncodeFrame(data);
-            return encodedDataFrame;
+            return HDLC.EncodeFrame(Structures.GetBytes(pObject));
         }
 
 
@@ -528,9 +524,7 @@ namespace DPIConfigurator
 
         public void CharReceived(string pChar)
         {
-            string aux = pChar;
-
-            mByteStreamFromDev += aux;
+            mByteStreamFromDev += pChar;
 
 
             // "OKf" is only logged and stripped from the buffer; it does not acknowledge a
