@@ -138,7 +138,7 @@ namespace DPIConfigurator
                     lDPIIPInvalid = IPAddress.TryParse(DestIPAddressTextBox.Text, out lDPIAddress) == false;
 
                     // The port is fixed here and cannot be set from the form.
-                    UInt16 lDevicePort = 4000;
+                    UInt16 lDevicePort = IPFunctionality.DEFAULT_IP_PORT;
 
                     if (lDPIIPInvalid || lPCIPsInvalid)
                     {

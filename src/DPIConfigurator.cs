@@ -759,40 +759,40 @@ namespace DPIConfigurator
             Structures.MonthlyBrightness month = new Structures.MonthlyBrightness();
             switch (MonthListBox.SelectedIndex)
             {
-                case 0:
+                case (int)Configuration.SelectedMonth.JANUARY:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mJanuary;
                     break;
-                case 1:
+                case (int)Configuration.SelectedMonth.FEBRUARY:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mFebruary;
                     break;
-                case 2:
+                case (int)Configuration.SelectedMonth.MARCH:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mMarch;
                     break;
-                case 3:
+                case (int)Configuration.SelectedMonth.APRIL:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mApril;
                     break;
-                case 4:
+                case (int)Configuration.SelectedMonth.MAY:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mMay;
                     break;
-                case 5:
+                case (int)Configuration.SelectedMonth.JUNE:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mJune;
                     break;
-                case 6:
+                case (int)Configuration.SelectedMonth.JULY:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mJuly;
                     break;
-                case 7:
+                case (int)Configuration.SelectedMonth.AUGUST:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mAugust;
                     break;
-                case 8:
+                case (int)Configuration.SelectedMonth.SEPTEMBER:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mSeptember;
                     break;
-                case 9:
+                case (int)Configuration.SelectedMonth.OCTOBER:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mOctober;
                     break;
-                case 10:
+                case (int)Configuration.SelectedMonth.NOVEMBER:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mNovember;
                     break;
-                case 11:
+                case (int)Configuration.SelectedMonth.DECEMBER:
                     month = Configuration.mBasicConfig.mBrightnessSettings.mDecember;
                     break;
             }
@@ -826,7 +826,7 @@ namespace DPIConfigurator
             // old position is kept.
             try
             {
-                DayLightIntensityTrackBar.Value = (int)month.mDayTimeIntensity;
+                DayLightIntensityTrackBar.Value = month.mDayTimeIntensity;
             }
             catch
             {
@@ -834,7 +834,7 @@ namespace DPIConfigurator
             }
             try
             {
-                NightLightIntensityTrackBar.Value = (int)month.mNightTimeIntensity;
+                NightLightIntensityTrackBar.Value = month.mNightTimeIntensity;
             }
             catch
             {

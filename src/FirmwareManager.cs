@@ -341,8 +341,7 @@ namespace DPIConfigurator
           // Block frame: 4-byte header, 4-byte address at offset 4, 128 data bytes at offset 8,
           // CRC at 136-137; 138 bytes in all.
           this.SetBufferHeader();
-          byte[] addrBuff = new byte[4];
-          addrBuff = BitConverter.GetBytes(mCurrentAddress);
+          byte[] addrBuff = BitConverter.GetBytes(mCurrentAddress);
           Buffer.BlockCopy(addrBuff, 0, mTxBuff, 4, addrBuff.Length);
           Buffer.BlockCopy(mFirmwareBuffer, mFirmwareBufferPos, mTxBuff, 8, 128);
           mFirmwareBufferPos += 128;
@@ -406,8 +405,7 @@ namespace DPIConfigurator
           // firstly, there is 4 bytes address in mTxBuff
 
           // second, copy rest of firmware data to buffer
-          byte[] addrBuff = new byte[4];
-          addrBuff = BitConverter.GetBytes(mCurrentAddress);
+          byte[] addrBuff = BitConverter.GetBytes(mCurrentAddress);
           Buffer.BlockCopy(addrBuff, 0, mTxBuff, 4, addrBuff.Length);
           //copy data
           Buffer.BlockCopy(mFirmwareBuffer, mFirmwareBufferPos, mTxBuff, 8, mRest);
@@ -509,20 +507,20 @@ namespace DPIConfigurator
         // serial port callback
         public void ReceiveSerial(Object sender, SerialDataReceivedEventArgs e)
         {
-          SerialPort mComPort = sender as SerialPort;
-          if (mComPort != null)
+          SerialPort lComPort = sender as SerialPort;
+          if (lComPort != null)
           {
             // serial port isn't empty, try to receive some data
-            if (mComPort.BytesToRead > 0) {
+            if (lComPort.BytesToRead > 0) {
               // read int value of bytes to read from serial port
-              int lByteToread = mComPort.BytesToRead;
+              int lByteToread = lComPort.BytesToRead;
               // loop trough all bytes on port
               for (int i = 0; i < lByteToread; i++) {
                 // read next byte from port and store in lchar
                 byte lChar = 0;
 
                 try {
-                  lChar = (byte)mComPort.ReadByte();
+                  lChar = (byte)lComPort.ReadByte();
                 } catch (Exception e2) {
                   Log.AddToDebugLog("FirmwareUpdate: SerialPort read exception: " + e2.ToString());
                   break;
@@ -563,7 +561,7 @@ namespace DPIConfigurator
                     mByteCount = 0;
                     // Anything still buffered after a complete frame is dropped, so bytes sent
                     // together with a reply are lost.
-                    mComPort.DiscardInBuffer();
+                    lComPort.DiscardInBuffer();
 
                     //
                     // check length and process the frame
@@ -585,24 +583,24 @@ namespace DPIConfigurator
           }
         }
 
-        private void CheckMsg(byte[] lMsg)
+        private void CheckMsg(byte[] pMsg)
         {
           // 
           // check CRC of received packet
 
-          ushort lCRCRec = BitConverter.ToUInt16(lMsg, mByteToRec - 2);
-          ushort lCRCCalc = CRC.CountCRC16(lMsg, (uint)(mByteToRec - 2));
+          ushort lCRCRec = BitConverter.ToUInt16(pMsg, mByteToRec - 2);
+          ushort lCRCCalc = CRC.CountCRC16(pMsg, (uint)(mByteToRec - 2));
           if (lCRCRec != lCRCCalc) {
             Log.AddToDebugLog("Firmware serial: wrong reply CRC");
             return;
           }
 
-          this.ParseMsg(lMsg);
+          this.ParseMsg(pMsg);
         }
 
-        private void ParseMsg(byte[] lMsg)
+        private void ParseMsg(byte[] pMsg)
         {
-          byte lCMD = lMsg[0];
+          byte lCMD = pMsg[0];
           switch (lCMD) {
             case 0x10:
             {
@@ -615,7 +613,7 @@ namespace DPIConfigurator
             {
               //
               // PROTO_AUX_CMD received, handle ACK
-              byte lAuxCMD = lMsg[1];
+              byte lAuxCMD = pMsg[1];
               switch (lAuxCMD) {
                 case 1:
                 {
@@ -645,9 +643,9 @@ namespace DPIConfigurator
                   // update progress bar
                   if (mAcceptProgress) {
                     if (mProgressForm != null)
-                      mProgressForm.SetFormMaxProgressVal(lMsg[3]);
+                      mProgressForm.SetFormMaxProgressVal(pMsg[3]);
                     if(mProgressForm!=null)
-                    mProgressForm.SetFormProgress(lMsg[4]);
+                    mProgressForm.SetFormProgress(pMsg[4]);
                   }
                   break;
                 }

@@ -50,7 +50,7 @@ namespace DPIConfigurator.IP
 
                 //
                 // create DPIEndPoint
-                mDPIEndPoint = new IPEndPoint(mDPIAddress, (int)mCommunicationPort);
+                mDPIEndPoint = new IPEndPoint(mDPIAddress, mCommunicationPort);
 
                 //
                 // check what IP Address was assigned to softdog
@@ -114,7 +114,7 @@ namespace DPIConfigurator.IP
 
                 //
                 // create DPIEndPoint
-                mDPIEndPoint = new IPEndPoint(mDPIAddress, (int)mCommunicationPort);
+                mDPIEndPoint = new IPEndPoint(mDPIAddress, mCommunicationPort);
 
                 //
                 // check what IP Address was assigned to softdog
