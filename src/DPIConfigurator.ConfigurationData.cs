@@ -165,11 +165,11 @@ namespace DPIConfigurator
         /// </summary>
         private byte[] GetIPAddressFromString(string pIPAddress)
         {
-            System.Net.IPAddress lIp = new System.Net.IPAddress(0);
+            System.Net.IPAddress lIp;
             bool lIsParsed = System.Net.IPAddress.TryParse(pIPAddress, out lIp);
             if (lIsParsed == true)
             {
-                return (lIp).GetAddressBytes();
+                return lIp.GetAddressBytes();
             }
             else
             {
@@ -237,9 +237,9 @@ namespace DPIConfigurator
 
             // X2 gives two uppercase hex digits per byte, so the result passes back through
             // GetMACAddressFromString unchanged.
-            return pMACAddress[0].ToString(String.Format("X2")) + ":" + pMACAddress[1].ToString(String.Format("X2")) + ":"
-                + pMACAddress[2].ToString(String.Format("X2")) + ":" + pMACAddress[3].ToString(String.Format("X2")) + ":"
-                + pMACAddress[4].ToString(String.Format("X2")) + ":" + pMACAddress[5].ToString(String.Format("X2"));
+            return pMACAddress[0].ToString("X2") + ":" + pMACAddress[1].ToString("X2") + ":"
+                + pMACAddress[2].ToString("X2") + ":" + pMACAddress[3].ToString("X2") + ":"
+                + pMACAddress[4].ToString("X2") + ":" + pMACAddress[5].ToString("X2");
         }
 
         /// <summary>
